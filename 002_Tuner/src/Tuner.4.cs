@@ -1149,7 +1149,7 @@ namespace Tuner
                 }
                 Ant_COM_Port.BaudRate = Ant_Baudrate;
                 Ant_COM_Port.DataBits = 8;
-                Ant_COM_Port.Parity = Parity.None;
+                Ant_COM_Port.Parity = System.IO.Ports.Parity.None;
                 Ant_COM_Port.StopBits = StopBits.One;
                 if (AntSelection_RTS.Equals("1") == true)
                 {

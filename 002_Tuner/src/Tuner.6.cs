@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Diagnostics;
 using System.Media;
-using CAT_DLL;
+using Serial_CAT;
 
 namespace Tuner
 {

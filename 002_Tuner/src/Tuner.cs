@@ -32,12 +32,15 @@ namespace Tuner
             int size,
             string filePath);
 
+        private delegate void MethodInvoker_IT(IAsyncResult ar);
+        private delegate void ErrorMessage_Cb(int Error_Code, string AddString, bool Error_Reset);
+
         string[] CAT_Init = new string[16];
         private Point LastPoint = new Point(-1, -1);
         private Point Ctrl_Position = new Point(0, 0);
         private string IniPath;
         private string LogPath;
-        private StringBuilder Tuner_FilePath = new StringBuilder();
+        private StringBuilder Tuner_FilePath = new StringBuilder(32767);
 
         public bool Only_Rec = true;
         public int Interval = 100;
