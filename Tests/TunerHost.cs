@@ -66,10 +66,10 @@ namespace Tuner.Tests
         public Tuner Form;
 
         public static string DataText(string title, string trcv = "Kenwood TS-480", string port = "COM1", int tunerType = 1,
-            string tunerIp = "127.0.0.3", string antCom = "0,COM3,9600,0", string rows = "3500 3800 100 250 1\n14000 14350 37 120 0\n")
+            string tunerIp = "127.0.0.3", int tunerPort = 54123, string antCom = "0,COM3,9600,0", string rows = "3500 3800 100 250 1\n14000 14350 37 120 0\n")
         {
             return "Title " + title + "\nTransceiver " + trcv + "\nComPort_TRX " + port + "\nBaudrate 9600\nDatabits 8\nParity N\nStopbits 1\n" +
-                   "ICOM-Address 00\nInterval 100\nPinRST 0\nComPort_RCP ---\nTuner_IP " + tunerIp + "\nTuner_Port 54123\n" +
+                   "ICOM-Address 00\nInterval 100\nPinRST 0\nComPort_RCP ---\nTuner_IP " + tunerIp + "\nTuner_Port " + tunerPort + "\n" +
                    "MiniView 100 100 664 122\nTunerType " + tunerType + "\nVFO_B_Sync 1\nComPort_RCP2 ---\nTimeout_XL 0\nRotation 0\n" +
                    "MaxImpulse 200\nStpClock 100\nAnt_Bits 0,0,0,0,0\nComPort_ANT " + antCom + "\nComPort_TRX2 \nComPort_RCPB ---\n" + rows;
         }
