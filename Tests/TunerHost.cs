@@ -112,3 +112,30 @@ namespace Tuner.Tests
         }
     }
 }
+
+namespace Tuner.Tests
+{
+    /// <summary>A virtual serial cable: socat links two pseudo-terminals as dir/a and dir/b.</summary>
+    public sealed class PtyPair : IDisposable
+    {
+        private readonly System.Diagnostics.Process socat;
+        public readonly string PathA, PathB;
+
+        public PtyPair(string dir, string a, string b)
+        {
+            PathA = Path.Combine(dir, a);
+            PathB = Path.Combine(dir, b);
+            socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
+                "pty,link=" + PathA + ",raw,echo=0 pty,link=" + PathB + ",raw,echo=0") { UseShellExecute = false });
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!(File.Exists(PathA) && File.Exists(PathB)) && DateTime.Now < end) Thread.Sleep(20);
+        }
+
+        public void Dispose()
+        {
+            try { socat.Kill(); socat.WaitForExit(); } catch (InvalidOperationException) { }
+            File.Delete(PathA);
+            File.Delete(PathB);
+        }
+    }
+}
