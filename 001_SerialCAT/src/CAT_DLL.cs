@@ -352,7 +352,7 @@ namespace Serial_CAT
             }
             else
             {
-                TRX1_COM_Port.BaudRate = intBaudRate;
+                TRX1_COM_Port.BaudRate = intBaudRate; TRX2_COM_Port.BaudRate = intBaudRate;
             }
 
         // Setup Transceiver COM-Port, Data-Bits
@@ -370,7 +370,7 @@ namespace Serial_CAT
             }
             else
             {
-                TRX1_COM_Port.DataBits = intDataBits;
+                TRX1_COM_Port.DataBits = intDataBits; TRX2_COM_Port.DataBits = intDataBits;
             }
 
         // Setup Transceiver COM-Port, Parity-Bits
@@ -931,6 +931,7 @@ namespace Serial_CAT
 
             intRet_Frequency_A = FM_Ret[0];
             if (intRet_Frequency_A == 0) intRet_Frequency_A /= 10;
+            intRet_Modulation = FM_Ret[1];
 
             // With PowerSDR, frequency B and the VFO fields belong to TRX2 and are filled by
             // TRX2_Port_Receive.
@@ -939,7 +940,6 @@ namespace Serial_CAT
                 intRet_Frequency_B = FM_Ret[4];
                 if (intRet_Frequency_B == 0) intRet_Frequency_B /= 10;
 
-                intRet_Modulation = FM_Ret[1];
                 intRet_VFO_RX = FM_Ret[2];
                 intRet_MessageStatus = FM_Ret[3];
                 intRet_VFO_TX = FM_Ret[5];
@@ -2498,7 +2498,7 @@ namespace Serial_CAT
                       COM_TRX1_Timeout.Enabled = false;
 
                       Last_Answer = BitConverter.ToString(byteMessageArray, 0, 12);
-                      if (RCP1B_COM_Port_Initialized == false)
+                      if (RCP1A_COM_Port_Initialized == false)
                       {
                           Message_Seq = 0x0C;
                           COM_Request(intTransceiverCode, 0xE0, intIcomAddress, Message_Seq);
@@ -2526,7 +2526,7 @@ namespace Serial_CAT
                       COM_TRX1_Timeout.Enabled = false;
 
                       Last_Answer = BitConverter.ToString(byteMessageArray, 0, 12);
-                      if (RCP1B_COM_Port_Initialized == false)
+                      if (RCP1A_COM_Port_Initialized == false)
                       {
                           Message_Seq = 0x0D;
                           COM_Request(intTransceiverCode, 0xE0, intIcomAddress, Message_Seq);
@@ -2578,7 +2578,7 @@ namespace Serial_CAT
 
                         ZZMD_Request = false;
                         Last_Answer = BitConverter.ToString(byteMessageArray, 0, 7);
-                        if (RCP1B_COM_Port_Initialized == false)
+                        if (RCP1A_COM_Port_Initialized == false)
                         {
                             Message_Seq = 0x0E;
                             COM_Request(intTransceiverCode, 0xE0, intIcomAddress, Message_Seq);
@@ -2630,7 +2630,7 @@ namespace Serial_CAT
 
                       ZZME_Request = false;
                       Last_Answer = BitConverter.ToString(byteMessageArray, 0, 7);
-                      if (RCP1B_COM_Port_Initialized == false)
+                      if (RCP1A_COM_Port_Initialized == false)
                       {
                           Message_Seq = 0x0F;
                           COM_Request(intTransceiverCode, 0xE0, intIcomAddress, Message_Seq);
@@ -2657,7 +2657,7 @@ namespace Serial_CAT
                         COM_TRX1_Timeout.Enabled = false;
 
                         Last_Answer = BitConverter.ToString(byteMessageArray, 0, 6);
-                        if (RCP1B_COM_Port_Initialized == false)
+                        if (RCP1A_COM_Port_Initialized == false)
                         {
                             Message_Seq = 0x00;
                         }
@@ -2677,7 +2677,7 @@ namespace Serial_CAT
                     COM_TRX1_Timeout.Enabled = false;
 
                     Last_Answer = BitConverter.ToString(byteMessageArray, 0, 6);
-                    if (RCP1B_COM_Port_Initialized == false)
+                    if (RCP1A_COM_Port_Initialized == false)
                     {
                         if (ZZFA_Request == true) { Message_Seq = 0x0C; ZZFA_Request = false; }
                         if (ZZFB_Request == true) { Message_Seq = 0x0D; ZZFB_Request = false; }
@@ -2716,9 +2716,11 @@ namespace Serial_CAT
                 ByteArray[1] = System.Convert.ToByte('Z');
                 ByteArray[2] = System.Convert.ToByte('M');
                 ByteArray[3] = System.Convert.ToByte('D');
-                // The single mode digit is written twice. For example, mode 2 gives "ZZMD22;".
-                ByteArray[4] = (byte)strFreq_Z01[0];
-                ByteArray[5] = (byte)strFreq_Z01[0];
+                // Two digits as PowerSDR_TRX1_Read reads them (00 LSB, 01 USB, 03 CW, 05 FM, 06 AM,
+                // 30 FSK, 04 CW-R). For example, mode 2 gives "ZZMD01;".
+                string strMode = "000103050630040009".Substring(2 * Modulation - 2, 2);
+                ByteArray[4] = (byte)strMode[0];
+                ByteArray[5] = (byte)strMode[1];
                 ByteArray[6] = System.Convert.ToByte(';');
                 try
                 {
@@ -2953,13 +2955,13 @@ namespace Serial_CAT
                 // A CR at index 10 means 7 digits, and at index 11 it means 8. For example,
                 // "@AF14074000\r" has its CR at 11, giving 8 digits = 14074000 Hz.
                 if (byteMessageArray[0] == 0x40 && byteMessageArray[1] == 0x41 &&
-                  byteMessageArray[2] == 0x46 && byteMessageArray[i] == 0x0D)          // @ A F
+                  byteMessageArray[2] == 0x46 && byteMessageArray[intMessageOffset - 1] == 0x0D)          // @ A F
                 {
-                  if (i == 10 || i == 11)
+                  if (intMessageOffset == 11 || intMessageOffset == 12)
                   {
                       int FT_Freq = 0;
                       int j;
-                      if (i == 10) j = 7; else j = 8;
+                      if (intMessageOffset == 11) j = 7; else j = 8;
                       for (int k = 0; k < j; k++)
                       {
                           if (byteMessageArray[3 + k] >= '0' && byteMessageArray[3 + k] <= '9')
@@ -2970,7 +2972,7 @@ namespace Serial_CAT
                       COM_TRX1_Timeout.Enabled = false;
 
                       COM_TRX1_Timeout_Ctr = COM_TRX1_Timeout_Init;
-                      Last_Answer = BitConverter.ToString(byteMessageArray, 0, (i + 1));
+                      Last_Answer = BitConverter.ToString(byteMessageArray, 0, intMessageOffset);
                       boolTrcv_Connected = true;
 
                       if (RCP1A_COM_Port_Initialized == false)
@@ -2982,13 +2984,13 @@ namespace Serial_CAT
                 }
 
                 if (byteMessageArray[0] == 0x40 && byteMessageArray[1] == 0x42 &&
-                    byteMessageArray[2] == 0x46 && byteMessageArray[i] == 0x0D)          // @ B F
+                    byteMessageArray[2] == 0x46 && byteMessageArray[intMessageOffset - 1] == 0x0D)          // @ B F
                 {
-                  if (i == 10 || i == 11)
+                  if (intMessageOffset == 11 || intMessageOffset == 12)
                   {
                       int FT_Freq = 0;
                       int j;
-                      if (i == 10) j = 7; else j = 8;
+                      if (intMessageOffset == 11) j = 7; else j = 8;
                       for (int k = 0; k < j; k++)
                       {
                           if (byteMessageArray[3 + k] >= '0' && byteMessageArray[3 + k] <= '9')
@@ -2999,7 +3001,7 @@ namespace Serial_CAT
                       COM_TRX1_Timeout.Enabled = false;
 
                       COM_TRX1_Timeout_Ctr = COM_TRX1_Timeout_Init;
-                      Last_Answer = BitConverter.ToString(byteMessageArray, 0, (i + 1));
+                      Last_Answer = BitConverter.ToString(byteMessageArray, 0, intMessageOffset);
                       boolTrcv_Connected = true;
 
                       if (RCP1A_COM_Port_Initialized == false)
@@ -3664,9 +3666,9 @@ namespace Serial_CAT
 
                 if (byteMessageArray[0] == 0x46 && byteMessageArray[1] == 0x42)      // F, B
                 {
-                  // The FB reply is 11 bytes with 9 digits at 2..10. For example, "FB014074000;"
+                  // The FB reply is 12 bytes with 9 digits at 2..10. For example, "FB014074000;"
                   // gives 14074000.
-                  if (byteMessageArray[10] == 0x3B)                               // ';'
+                  if (byteMessageArray[11] == 0x3B)                               // ';'
                   {
                       FT_Freq = 0;
 
@@ -3682,7 +3684,7 @@ namespace Serial_CAT
                       COM_TRX1_Timeout_Ctr = COM_TRX1_Timeout_Init;
                       COM_TRX1_Timeout.Enabled = false;
 
-                      Last_Answer = BitConverter.ToString(byteMessageArray, 0, 11);
+                      Last_Answer = BitConverter.ToString(byteMessageArray, 0, 12);
                       if (RCP1A_COM_Port_Initialized == false)
                       {
                           Message_Seq = 0x03;
@@ -3960,8 +3962,7 @@ namespace Serial_CAT
               Last_Answer = BitConverter.ToString(byteMessageArray, 0, intMessageOffset);
               if (RCP1A_COM_Port_Initialized == false)
               {
-                  Message_Seq = 0x03;
-                  FT920_Request(Message_Seq);
+                  Message_Seq = 0x00;
               }
 
               intMessageOffset = 0;
@@ -4461,8 +4462,7 @@ namespace Serial_CAT
                     Last_Answer = BitConverter.ToString(byteMessageArray, 0, intMessageOffset);
                     if (RCP1A_COM_Port_Initialized == false)
                     {
-                        Message_Seq = 0x03;
-                        COM_Request(intTransceiverCode, 0xE0, intIcomAddress, Message_Seq);
+                        Message_Seq = 0x00;
                     }
                     intMessageOffset = 0;
                     Array.Clear(byteMessageArray, 0, byteMessageArray.Length);
