@@ -17,12 +17,16 @@ static class TrcvSim
     static long FreqA = 14074000, FreqB = 7100000;
     static int Mode = 2, Rx, Tx;     // mode as CAT_DLL's internal code (Get_TrcvData's texts)
     static readonly object Sync = new object();
+    static readonly string[] Models = { "Yaesu FT-2000", "Elecraft K3", "Yaesu FT-1000MP Mk-V Field", "Kenwood TS-480", "Yaesu FT-817",
+        "Yaesu FT-847", "Icom IC-7400", "Icom IC-706", "Icom IC-735", "SDR TS-480", "Yaesu FT-991", "Yaesu FT-920", "TenTec Orion 565",
+        "Yaesu FT-990", "PowerSDR" };
     static readonly string[] ModeNames = { "", "LSB", "USB", "CW", "FM", "AM", "FSK", "CW-R", "PKT-L", "FSK-R", "PKT-FM", "FM-N", "PKT-U", "AM-Sync", "FM-W" };
 
     static int Main(string[] args)
     {
         if (args.Length < 2) { Console.Error.WriteLine("Usage: TrcvSim.exe \"<model>\" <port> [<port2>] [A=14.074] [B=7.1] [M=USB] [RX=A] [TX=A]"); return 1; }
         Model = args[0];
+        if (!Models.Contains(Model)) { Console.Error.WriteLine("Models: " + string.Join(", ", Models)); return 1; }
         var ports = args.Skip(1).Where(a => !a.Contains("=")).ToList();
         foreach (string a in args.Skip(1).Where(a => a.Contains("="))) Apply(a.Replace('=', ' '));
         var threads = new List<Thread>();
