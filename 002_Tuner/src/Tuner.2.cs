@@ -63,6 +63,8 @@ namespace Tuner
                 int ArrayCounter = Array.IndexOf(Keywords, sVal);
 
                 #region DatensatzBezeichnung
+                // A keyword value that cannot be read asks ParameterReadError and the line is skipped.
+                try {
                 switch (ArrayCounter)
                 {
                     case 0:
@@ -205,8 +207,8 @@ namespace Tuner
                         catch (Exception) { ParameterReadError(Keywords[12], DataFile_Path); DataLine = ""; }
                         DataLine = DataLine.Trim();
                         strgOnly_Rec = DataLine;
-                        // An empty value keeps the previous port. A non-numeric value throws out
-                        // of Load_File.
+                        // An empty value keeps the previous port. A non-numeric value asks
+                        // ParameterReadError.
                         if (strgOnly_Rec.Length >= 1) {SBC65_IntPort = Convert.ToInt32(strgOnly_Rec); SBC65_strPort = strgOnly_Rec; }                      
                         break;
                     #endregion
@@ -296,6 +298,7 @@ namespace Tuner
                         DataLine = DataLine.Trim();
                         strgAT515_Rotation = DataLine;
                         AT515_Rotation = false;
+                        if (strgAT515_Rotation.Equals("1")) AT515_Rotation = true;
                         break;
                     #endregion  
 
@@ -392,6 +395,7 @@ namespace Tuner
                             catch (Exception) { }                        
                         break;
                 }
+                } catch (Exception) { ParameterReadError(sVal, DataFile_Path); }
             }
             #endregion Parameter
      
