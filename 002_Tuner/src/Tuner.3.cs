@@ -334,6 +334,7 @@ namespace Tuner
                         case 100:
                         case 101:
                         case 110:
+                        case 111:
                         case 1000:
                         case 1001:
                         case 1010:
@@ -566,13 +567,13 @@ namespace Tuner
                 {
                     byte[] byteMess_byte = new byte[4];
                     // The stored model 3 value is converted again to recover the antenna marker
-                    // from its first byte. The label shows only the digits after that byte.
+                    // from its first byte. The label and the slider get only the digits after that byte.
                     byteMess_byte = IntToBCD(Convert.ToInt16(Grid_Tuner.Rows[SelectedRow].Cells[4].Value));
                     string answer;
                     answer = Encoding.UTF8.GetString(byteMess_byte, 1, byteMess_byte.Length - 1);
                     TBx_AUX.Text = Grid_Tuner.Rows[SelectedRow].Cells[4].Value.ToString();
                     Val_AUX.Text = answer;
-                    intVal = Convert.ToInt32(Grid_Tuner.Rows[SelectedRow].Cells[4].Value);
+                    intVal = Convert.ToInt32(answer);
                     if (Tune_Slider_AUX.Value != intVal)
                     {
                         Tune_Slider_AUX.Value = intVal;
