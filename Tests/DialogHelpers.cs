@@ -27,6 +27,7 @@ namespace Tuner.Tests
                         foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                         {
                             var field = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                            if (f.Modal) GC.SuppressFinalize(f);   // Mono's finalizer of a shown, undisposed dialog throws
                             if (field != null) { lock (texts) texts.Add((string)field.GetValue(f)); f.DialogResult = answer; }
                             else if (f.Modal && onDialog != null && seen.Add(f)) f.BeginInvoke((Action)(() => { try { onDialog(f); } catch (Exception e) { error = e; f.Close(); } }));
                         }

@@ -103,6 +103,8 @@ namespace Tuner
                             {
                                 ErrorMessage_Text(33, "", true);
                                 ErrorMessage_Text(34, "", true);
+                                // The same antenna again is data too: the 2 s timeout starts anew.
+                                this.BeginInvoke(new EventHandler(delegate { Timer_ANT_Timeout.Enabled = false; Timer_ANT_Timeout.Enabled = true; }));
                             }
                         }
                     }
