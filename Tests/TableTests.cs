@@ -13,7 +13,7 @@ namespace Tuner.Tests
 
         static void Click(TunerHost host, int row)
         {
-            Ui.Run(() => { var g = host.Get<DataGridView>("Grid_Tuner"); g.CurrentCell = g[0, row]; g.Rows[row].Selected = true; g[0, row].Selected = true; });
+            Ui.Run(() => { var g = host.Get<DataGridView>("Grid_Tuner"); g.CurrentCell = g[0, row]; g.Rows[row].Selected = true; });   // as a click selects the full row
             host.Call("Grid_Tuner_CellClick", null, new DataGridViewCellEventArgs(0, row));
         }
 

@@ -27,7 +27,7 @@ namespace Tuner
             if (Grid_Tuner.Rows.Count > 0)
             {
                 //wenn eine Zeile selektiert ist, Wertepaar in die selektierte Zeile schreiben
-                if (Grid_Tuner.GetCellCount(DataGridViewElementStates.Selected) > 0)
+                if (Grid_Tuner.SelectedRows.Count > 0)   // full-row selection; Mono counts no selected cells for it
                 {
                     int intSelectRow = Grid_Tuner.CurrentRow.Index;
                     Grid_Tuner.Rows[intSelectRow].Cells[2].Value = Tune_Slider_L.Value;
@@ -439,7 +439,7 @@ namespace Tuner
             //wenn eine Zeile selektiert ist, Wertepaar in die selektierte Zeile schreiben
             if (Grid_Tuner.Rows.Count > 0)
             {
-                if (Grid_Tuner.GetCellCount(DataGridViewElementStates.Selected) > 0)
+                if (Grid_Tuner.SelectedRows.Count > 0)   // full-row selection; Mono counts no selected cells for it
                 {
                     intSelectRow = Grid_Tuner.CurrentRow.Index;
                     // Frequency and auxiliary texts are parsed without a fallback. Non-numeric
