@@ -15,8 +15,9 @@ export MONO_IOMAP=all MONO_REGISTRY_PATH="$ROOT/stubs/registry"
 if grep -q '^ComPort_ANT 1,COM3,' "$ROOT/example/Tuner.dat"; then
     ANTSIM="$ROOT/stubs/AntSim/bin/Debug/net48/AntSim.exe"
     [ -f "$ANTSIM" ] || dotnet build "$ROOT/Tuner.sln"
+    rm -f COM3 COM13
     socat pty,link=COM3,raw,echo=0 pty,link=COM13,raw,echo=0 & ANT_PIDS="$!"
-    while [ ! -e COM13 ]; do sleep 0.1; done
+    timeout 5 sh -c 'until [ -e COM13 ]; do sleep 0.1; done'
     [ -p AntSim.in ] || mkfifo AntSim.in
     exec 3<>AntSim.in
     mono "$ANTSIM" COM13 1 <AntSim.in >/dev/null & ANT_PIDS="$ANT_PIDS $!"

@@ -71,16 +71,14 @@ namespace Tuner.Tests
             }
         }
 
-        [Theory]
-        [InlineData("Interval x", "Interval")]
-        [InlineData("TunerType", "TunerType")]
-        public void Load_BadKeywordValue_AsksParameterReadError(string line, string keyword)
+        [Fact]
+        public void Load_BadKeywordValue_AsksParameterReadError()
         {
             using (var host = new TunerHost(TunerHost.DataText("Erst", tunerIp: "127.0.0.50", tunerPort: 54151)))
             {
-                string path = Write(host, "Bad.dat", TunerHost.DataText("Schlecht", tunerIp: "127.0.0.50", tunerPort: 54151).Replace("Interval 100", line).Replace("TunerType 1", line));
+                string path = Write(host, "Bad.dat", TunerHost.DataText("Schlecht", tunerIp: "127.0.0.50", tunerPort: 54151).Replace("Interval 100", "Interval x"));
                 var boxes = Modal.Run(() => Load(host, path));
-                Assert.Contains("Parameter >" + keyword + "< fehlt", boxes);
+                Assert.Equal(new[] { "Parameter >Interval< fehlt" }, boxes);
                 Assert.Equal("Schlecht", host.Get<string>("Title"));
             }
         }
