@@ -320,7 +320,7 @@ namespace Tuner
 		public void SBC65_SendMessage_L(int L_Value) {
 			
 			// Sending is skipped without an error message while there is no connected socket.
-			if (SBC65_Client == null || SBC65_Client.Client == null)	
+			if (SBC65_Client.Client == null)	
 				return;
 			else
 				if (SBC65_Client.Client.Connected == false)
@@ -377,7 +377,7 @@ namespace Tuner
 
 		public void SBC65_SendMessage_C(int C_Value) {
 			
-			if (SBC65_Client == null || SBC65_Client.Client == null)	
+			if (SBC65_Client.Client == null)	
 				return;
 			else
 				if (SBC65_Client.Client.Connected == false)
@@ -425,7 +425,7 @@ namespace Tuner
 
 		public void SBC65_SendMessage_AUX(int AUX_Value) {
 			
-			if (SBC65_Client == null || SBC65_Client.Client == null)	
+			if (SBC65_Client.Client == null)	
 				return;
 			else
 				if (SBC65_Client.Client.Connected == false)
