@@ -4,25 +4,39 @@
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 BIN="$ROOT/002_Tuner/bin/Debug/net48"
-[ -f "$BIN/Tuner.exe" ] || dotnet build "$ROOT/Tuner.sln"
 SIM="$ROOT/stubs/TrcvSim/bin/Debug/net48/TrcvSim.exe"
-[ -f "$SIM" ] || dotnet build "$ROOT/Tuner.sln"
+ANTSIM="$ROOT/stubs/AntSim/bin/Debug/net48/AntSim.exe"
+[ -f "$BIN/Tuner.exe" ] && [ -f "$SIM" ] && [ -f "$ANTSIM" ] || dotnet build "$ROOT/Tuner.sln"
 cd "$BIN"
 # Tuner.ini points at the example data file, only when it is missing.
 [ -f Tuner.ini ] || printf '[Settings]\nPath=%s\n' "$ROOT/example/Tuner.dat" > Tuner.ini
 export MONO_IOMAP=all MONO_REGISTRY_PATH="$ROOT/stubs/registry"
+# Every stand-in started here ends with the program.
+PIDS=""
+trap 'kill $PIDS 2>/dev/null; rm -f TrcvSim.in AntSim.in' EXIT
 # The radio: a socat pty pair (the data file's ComPort_TRX, e.g. COM1, for the program and COM11 for the
 # stand-in) and TrcvSim for the data file's transceiver; it reads state lines from the pipe TrcvSim.in
-# and logs to TrcvSim.log. Both end with the program.
+# and logs to TrcvSim.log.
 DAT="$(sed -n 's/^Path=//p' Tuner.ini | tr -d '\r')"
 MODEL="$(sed -n 's/^Transceiver //p' "$DAT" | tr -d '\r')"
 PORT="$(sed -n 's/^ComPort_TRX //p' "$DAT" | tr -d '\r ')"
 rm -f "$PORT" "${PORT}1" TrcvSim.in
-socat pty,link="$PORT",raw,echo=0 pty,link="${PORT}1",raw,echo=0 & SOCAT_PID=$!
+socat pty,link="$PORT",raw,echo=0 pty,link="${PORT}1",raw,echo=0 & PIDS="$PIDS $!"
 mkfifo TrcvSim.in
 exec 3<>TrcvSim.in
-for i in $(seq 50); do [ -e "${PORT}1" ] && break; sleep 0.1; done
-mono "$SIM" "$MODEL" "${PORT}1" <&3 >TrcvSim.log 2>&1 & SIM_PID=$!
+timeout 5 sh -c "until [ -e '${PORT}1' ]; do sleep 0.1; done"
+mono "$SIM" "$MODEL" "${PORT}1" <&3 >TrcvSim.log 2>&1 & PIDS="$PIDS $!"
 exec 3>&-
-trap 'kill $SIM_PID $SOCAT_PID 2>/dev/null; rm -f TrcvSim.in' EXIT
+# Antenna selector stand-in, when the example data file turns the COM antenna selection on: the
+# program opens COM3, stubs/AntSim sends "Antenne NN" on COM13 (a socat pty pair here); it reads a
+# new antenna number from the pipe AntSim.in (echo 2 > AntSim.in).
+if grep -q '^ComPort_ANT 1,COM3,' "$ROOT/example/Tuner.dat"; then
+    rm -f COM3 COM13 AntSim.in
+    socat pty,link=COM3,raw,echo=0 pty,link=COM13,raw,echo=0 & PIDS="$PIDS $!"
+    timeout 5 sh -c 'until [ -e COM13 ]; do sleep 0.1; done'
+    mkfifo AntSim.in
+    exec 3<>AntSim.in
+    mono "$ANTSIM" COM13 1 <&3 >/dev/null & PIDS="$PIDS $!"
+    exec 3>&-
+fi
 mono Tuner.exe

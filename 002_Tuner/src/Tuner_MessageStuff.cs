@@ -475,7 +475,7 @@ namespace Tuner
 		
 		public void SBC65_SendMessage_Antenna() {
 			
-			if (SBC65_Client.Client == null)	
+			if (SBC65_Client == null || SBC65_Client.Client == null)	
 				return;
 			else
 				if (SBC65_Client.Client.Connected == false)
