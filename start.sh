@@ -27,10 +27,10 @@ exec 3<>TrcvSim.in
 timeout 5 sh -c "until [ -e '${PORT}1' ]; do sleep 0.1; done"
 mono "$SIM" "$MODEL" "${PORT}1" <&3 >TrcvSim.log 2>&1 & PIDS="$PIDS $!"
 exec 3>&-
-# Antenna selector stand-in, when the example data file turns the COM antenna selection on: the
+# Antenna selector stand-in, when the data file (as the example does) turns the COM antenna selection on: the
 # program opens COM3, stubs/AntSim sends "Antenne NN" on COM13 (a socat pty pair here); it reads a
 # new antenna number from the pipe AntSim.in (echo 2 > AntSim.in).
-if grep -q '^ComPort_ANT 1,COM3,' "$ROOT/example/Tuner.dat"; then
+if grep -q '^ComPort_ANT 1,COM3,' "$DAT"; then
     rm -f COM3 COM13 AntSim.in
     socat pty,link=COM3,raw,echo=0 pty,link=COM13,raw,echo=0 & PIDS="$PIDS $!"
     timeout 5 sh -c 'until [ -e COM13 ]; do sleep 0.1; done'
