@@ -359,7 +359,7 @@ namespace Tuner
 
 				if (TunerType == 5) {
 				
-					SBC65_Message_L(L_Value); SBC65_Client.Send(SBC65MessA, 25);
+					SBC65_Message_L(L_Value); SBC65_Client.Send(SBC65MessA, 24);
 				}
 				
 				// Status 14 is reported as good only after every send for this type has succeeded.
