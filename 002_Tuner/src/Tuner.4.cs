@@ -692,11 +692,11 @@ namespace Tuner
             }
             if (Stp_Direction_Set_F)
             {
-                Stp_SetSignal_High(OP_Direction);
+                Stp_SetSignal_Low(OP_Direction);
             }
             if (Stp_Direction_Set_R)
             {
-                Stp_SetSignal_Low(OP_Direction);
+                Stp_SetSignal_High(OP_Direction);
             }
             if (Stp_Clock_SetTrue)
             {
