@@ -59,12 +59,19 @@ namespace Tuner.Tests
                 string log = Ui.Run(() => debug.Controls["TBx_Debug"].Text);
                 Assert.True(new[] { "Clock\t1", "Clock\t0", "Enable\t1", "Enable\t0", "CW/CCW\t0", "CW/CCW\t1", "Sync\t1", "Sync\t0" }.All(log.Contains), log);
 
-                // Leaving manual mode moves the stepper to the AUX slider's position.
+                // A step cut off by the stop is not counted, so home again; leaving manual mode then moves
+                // the stepper to the AUX slider's position.
                 Thread.Sleep(500);
+                host.Call("Btn_Homing_Click", null, EventArgs.Empty);
+                Assert.True(Ui.WaitFor(() => host.Get<TextBox>("Tbx_Position").Text == "0" && sim.Stepper == 0
+                    && host.Get<Panel>("Pnl_StpRun").BackColor == SystemColors.Control, 15000));
                 Ui.Run(() => setup.Cbx_ManualMode.Checked = false);
                 Assert.False(Ui.Run(() => vor.Visible));
                 Assert.True(Ui.WaitFor(() => host.Get<TextBox>("Tbx_Position").Text == "3" && sim.Stepper == 3
                     && host.Get<Panel>("Pnl_StpRun").BackColor == SystemColors.Control, 10000));
+                Thread.Sleep(300);
+                Ui.Run(() => host.Get<TrackBar>("Tune_Slider_AUX").Value = 6); // once homed, the AUX slider moves it
+                Assert.True(Ui.WaitFor(() => host.Get<TextBox>("Tbx_Position").Text == "6" && sim.Stepper == 6, 10000));
             }
         }
 
