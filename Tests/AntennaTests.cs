@@ -18,20 +18,14 @@ namespace Tuner.Tests
             for (int n = 1; n <= 4; n++)
                 File.WriteAllText(host.DataFile + ".A0" + n, TunerHost.DataText("Ant" + n, tunerIp: "127.0.0.50", tunerPort: 54157, antCom: "1," + pty.PathA + ",9600,0"));
             File.WriteAllText(host.DataFile, TunerHost.DataText("Mit", tunerIp: "127.0.0.50", tunerPort: 54157, antCom: "1," + pty.PathA + ",9600,0"));
-            DataFileTests.Load(host, host.DataFile);
+            host.Load(host.DataFile);
             return host;
         }
 
-        // Sockets on the coupler addresses take the tuner messages, so sending them gives no error.
-        static System.Net.Sockets.UdpClient[] Couplers()
+        // Boards on the coupler addresses take the tuner messages, so sending them gives no error.
+        static UdpRecorder[] Couplers()
         {
-            return new[] { "127.0.0.50", "127.0.0.52" }.Select(ip =>
-            {
-                var u = new System.Net.Sockets.UdpClient();
-                u.Client.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReuseAddress, true);
-                u.Client.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(ip), 54157));
-                return u;
-            }).ToArray();
+            return new[] { new UdpRecorder("127.0.0.50", 54157), new UdpRecorder("127.0.0.52", 54157) };
         }
 
         static void Send(PtyPair pty, string text)
@@ -62,7 +56,7 @@ namespace Tuner.Tests
                 Assert.NotEqual(35, host.Get<int>("Last_ErrorCode"));
                 Assert.True(Ui.WaitFor(() => host.Get<int>("Last_ErrorCode") == 35, 3500));
             }
-            foreach (var u in couplers) u.Close();
+            foreach (var u in couplers) u.Dispose();
         }
 
         [Fact]
@@ -88,7 +82,7 @@ namespace Tuner.Tests
                     Assert.True(Ui.WaitFor(() => !mini.Controls["TBx_Warnung"].Visible));
                 }
             }
-            foreach (var u in couplers) u.Close();
+            foreach (var u in couplers) u.Dispose();
         }
     }
 }

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 
@@ -79,15 +78,5 @@ namespace Tuner.Tests
         public int Stepper { get { return int.Parse(Lines.Last(l => l.Contains("stepper")).Split(' ').Last()); } }
 
         public void Dispose() { try { proc.Kill(); proc.WaitForExit(); } catch (InvalidOperationException) { } }
-    }
-
-    public static class BoardHost
-    {
-        /// <summary>Loads a data file as the program's Load button does (InitAtFileLoad with the Koppler.dat beside it).</summary>
-        public static void Load(TunerHost host, string file)
-        {
-            MethodInfo m = typeof(Tuner).GetMethod("InitAtFileLoad", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(string) }, null);
-            Ui.Run(() => { host.Form.Ant_Koppler_FirstInit = true; m.Invoke(host.Form, new object[] { file, Path.Combine(Path.GetDirectoryName(file), "Koppler.dat") }); });
-        }
     }
 }

@@ -20,14 +20,6 @@ namespace Tuner.Tests
             return path;
         }
 
-        internal static void Load(TunerHost host, string path)
-        {
-            // What Btn_Load_Click does after its file dialog.
-            host.Set("Ant_Koppler_FirstInit", true);
-            Ui.Run(() => typeof(Tuner).GetMethod("InitAtFileLoad", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
-                new[] { typeof(string), typeof(string) }, null).Invoke(host.Form, new object[] { path, Path.Combine(host.DataDir, "Koppler.dat") }));
-        }
-
         [Fact]
         public void Load_EveryKeywordReachesFieldAndSetup_KopplerAndAntennaNumber_NextStartLoadsIt()
         {
@@ -35,7 +27,7 @@ namespace Tuner.Tests
             {
                 Write(host, "Koppler.dat", "1|Dipol|1\n2|Beam|3\n5|untuned|0\n");
                 string path = Write(host, "Voll.dat.A02", Full);
-                Load(host, path);
+                host.Load(path);
 
                 Assert.Equal(path, host.Get<TextBox>("TBx_Dataset").Text);
                 Assert.Equal(2, host.Get<int>("TunerType"));
@@ -77,7 +69,7 @@ namespace Tuner.Tests
             using (var host = new TunerHost(TunerHost.DataText("Erst", tunerIp: "127.0.0.50", tunerPort: 54151)))
             {
                 string path = Write(host, "Bad.dat", TunerHost.DataText("Schlecht", tunerIp: "127.0.0.50", tunerPort: 54151).Replace("Interval 100", "Interval x"));
-                var boxes = Modal.Run(() => Load(host, path));
+                var boxes = Modal.Run(() => host.Load(path));
                 Assert.Equal(new[] { "Parameter >Interval< fehlt" }, boxes);
                 Assert.Equal("Schlecht", host.Get<string>("Title"));
             }
@@ -91,7 +83,7 @@ namespace Tuner.Tests
                 Write(host, "Koppler.dat", "1|Dipol|1\n2|Beam|3\n");
                 string sibling = Write(host, "Voll.dat.A01", TunerHost.DataText("Nachbar", tunerIp: "127.0.0.9", tunerPort: 54152).Replace("MiniView 100 100 664 122", "MiniView 1 2 3 4"));
                 string path = Write(host, "Voll.dat.A02", Full.Replace("54150", "54152"));
-                Load(host, path);
+                host.Load(path);
                 host.Call("Btn_Save_Click", null, null);
 
                 Assert.Equal(Full.Replace("54150", "54152").Replace("\r", ""), File.ReadAllText(path).Replace("\r", ""));

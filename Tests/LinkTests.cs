@@ -21,7 +21,7 @@ namespace Tuner.Tests
 
                 // Antenna 1 of the file name sits on coupler 3: the board address moves up by 2.
                 File.WriteAllText(Path.Combine(host.DataDir, "Koppler.dat"), "1|Dipol|3\n");
-                BoardHost.Load(host, host.DataFile);
+                host.Load(host.DataFile);
                 Assert.Equal("127.0.0.42:54140", Ui.Run(() => box.Text));
                 Assert.True(Ui.WaitFor(() => coupler3.Got.Contains("c5=1")));
                 Assert.True(Ui.Run(() => box.BackColor == Color.LightGreen && host.Form.Tuner_Comms));

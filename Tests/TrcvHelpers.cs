@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Windows.Forms;
 using Serial_CAT;
 
 namespace Tuner.Tests
@@ -79,33 +78,6 @@ namespace Tuner.Tests
         public static T Field<T>(CAT_DLL cat, string name)
         {
             return (T)typeof(CAT_DLL).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cat);
-        }
-    }
-
-    public static class Dialogs
-    {
-        /// <summary>Waits on a test thread for the program's MessageBox, closes it and gives its text.</summary>
-        public static Thread Closer(Action<string> seen, int timeoutMs = 10000)
-        {
-            var t = new Thread(() =>
-            {
-                DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-                while (DateTime.Now < end)
-                {
-                    Form box = null;
-                    try { box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"); }
-                    catch (InvalidOperationException) { }
-                    if (box != null)
-                    {
-                        seen((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                        box.BeginInvoke(new Action(() => box.DialogResult = DialogResult.OK));
-                        return;
-                    }
-                    Thread.Sleep(50);
-                }
-            }) { IsBackground = true };
-            t.Start();
-            return t;
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
-using System.Net;
-using System.Net.Sockets;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Serial_CAT;
@@ -88,11 +87,8 @@ namespace Tuner.Tests
                 {
                     host.Set("Selected_Port_TRX1", busy == "COM" ? "COM" : radio.Port);
                     host.Set("Selected_Port_RCP1", busy == "RCP" ? radio.Port2 : "---");
-                    string seen = null;
-                    var closer = Dialogs.Closer(s => seen = s);
-                    host.Call("Init_Trcv");
-                    closer.Join();
-                    Assert.Equal(message, seen);
+                    var boxes = Modal.Run(() => host.Call("Init_Trcv"));
+                    Assert.Equal(message, boxes.FirstOrDefault());
                 }
                 finally { Cat.Close(other); Cat.Close(host.Get<CAT_DLL>("CAT")); }
             }
@@ -171,14 +167,6 @@ namespace Tuner.Tests
             }
         }
 
-        // Stands in for the tuner board at the data file's address, so the program's sends succeed.
-        static TunerHost Bind(UdpClient board, Func<TunerHost> start)
-        {
-            board.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            board.Client.Bind(new IPEndPoint(IPAddress.Parse("127.0.0.31"), 54131));
-            return start();
-        }
-
         [Fact]
         public void GetAvailable_Lists()
         {
@@ -200,8 +188,8 @@ namespace Tuner.Tests
             {
                 string data = TunerHost.DataText("Folgen", port: radio.Port, tunerIp: "127.0.0.31", tunerPort: 54131,
                     rows: "3500 3800 100 250 1\n7000 7200 60 200 1\n14000 14350 37 120 0\n").Replace("Baudrate 9600", "Baudrate 115200");
-                using (var board = new UdpClient())
-                using (var host = Bind(board, () => new TunerHost(data)))
+                using (var board = new UdpRecorder("127.0.0.31", 54131))
+                using (var host = new TunerHost(data))
                 {
                     var mini = host.Get<Form>("MiniViewDlg");
                     var sliderL = host.Get<TrackBar>("Tune_Slider_L");
@@ -212,11 +200,10 @@ namespace Tuner.Tests
                         Assert.True(Ui.WaitFor(() => sliderL.Value == 37 && sliderC.Value == 120));
                         Assert.True(Ui.WaitFor(() => sliderL.Value == 37 && sliderC.Value == 120));
 
-                        var from = new IPEndPoint(IPAddress.Any, 0);
-                        while (board.Available > 0) board.Receive(ref from);
+                        int sent = board.Got.Count;
                         radio.Tell("A 7.1");
                         Assert.True(Ui.WaitFor(() => sliderL.Value == 60 && sliderC.Value == 200));
-                        Assert.True(Ui.WaitFor(() => board.Available > 0));     // the new values go to the tuner board
+                        Assert.True(Ui.WaitFor(() => board.Got.Count > sent));     // the new values go to the tuner board
 
                         radio.Tell("A 10.1");
                         Assert.True(Ui.WaitFor(() => host.Get<TextBox>("Tbx_ErrorMessage").Text.StartsWith("32 ")));

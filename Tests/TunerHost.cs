@@ -86,6 +86,13 @@ namespace Tuner.Tests
         }
 
         public T Get<T>(string name) { return Ui.Run(() => (T)Field(name).GetValue(Form)); }
+        /// <summary>Loads a data file as Btn_Load_Click does after its file dialog (InitAtFileLoad with the Koppler.dat beside it).</summary>
+        public void Load(string path)
+        {
+            MethodInfo m = typeof(Tuner).GetMethod("InitAtFileLoad", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(string) }, null);
+            Ui.Run(() => { Form.Ant_Koppler_FirstInit = true; m.Invoke(Form, new object[] { path, Path.Combine(Path.GetDirectoryName(path), "Koppler.dat") }); });
+        }
+
         public void Set(string name, object value) { Ui.Run(() => Field(name).SetValue(Form, value)); }
         public object Call(string method, params object[] args)
         {
