@@ -90,13 +90,11 @@ namespace System.IO.Ports
         public void Write(byte[] buffer, int offset, int count)
         {
             CheckOpen();
-            byte[] data = new byte[count];
-            Array.Copy(buffer, offset, data, 0, count);
             int done = 0;
             while (done < count)
             {
                 byte[] rest = new byte[count - done];
-                Array.Copy(data, done, rest, 0, rest.Length);
+                Array.Copy(buffer, offset + done, rest, 0, rest.Length);
                 long n = (long)write(fd, rest, (IntPtr)rest.Length);
                 if (n < 0) throw new IOException("Schreibfehler auf '" + PortName + "'.");
                 done += (int)n;

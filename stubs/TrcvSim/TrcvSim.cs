@@ -58,11 +58,12 @@ static class TrcvSim
         if (p.Length < 2) return false;
         string v = p[1].Trim();
         double mhz;
+        bool isMhz = double.TryParse(v.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mhz);
         lock (Sync)
             switch (p[0].ToUpperInvariant())
             {
-                case "A": if (!double.TryParse(v.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mhz)) return false; FreqA = (long)Math.Round(mhz * 1e6); return true;
-                case "B": if (!double.TryParse(v.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mhz)) return false; FreqB = (long)Math.Round(mhz * 1e6); return true;
+                case "A": if (!isMhz) return false; FreqA = (long)Math.Round(mhz * 1e6); return true;
+                case "B": if (!isMhz) return false; FreqB = (long)Math.Round(mhz * 1e6); return true;
                 case "M": int m = Array.FindIndex(ModeNames, n => n.Length > 0 && n.Equals(v, StringComparison.OrdinalIgnoreCase)); if (m < 0) return false; Mode = m; return true;
                 case "RX": if (v != "A" && v != "B") return false; Rx = v == "B" ? 1 : 0; return true;
                 case "TX": if (v != "A" && v != "B") return false; Tx = v == "B" ? 1 : 0; return true;
