@@ -7,11 +7,20 @@ namespace Tuner.Tests
 {
     public class SetupTests
     {
+        static void Press(Control form, string name)
+        {
+            Control b = Modal.Find<Control>(form, name), p = b;                       // on its tab page, as a user sees it
+            while (!(p is TabPage)) p = p.Parent;
+            ((TabControl)p.Parent).SelectedTab = (TabPage)p;
+            b.GetType().GetMethod("PerformClick").Invoke(b, null);
+        }
+
         [Fact]
         public void Init_ChecksEachBadValueWithItsMessage_ThenWritesBackAndConnects_CouplerGrid_TypePanels()
         {
             using (var host = new TunerHost(TunerHost.DataText("Setup Alt", tunerIp: "127.0.0.50", tunerPort: 54156)))
             {
+                Modal.Run(() => host.Call("Btn_Setup_Click", null, null), f => { Press(f, "RBtn_AT515"); f.Close(); });   // AT-515, then Abbruch
                 var steps = new List<string>();
                 bool stillOpen = false, closed = false;
                 var boxes = Modal.Run(() => host.Call("Btn_Setup_Click", null, null), f =>
@@ -20,14 +29,9 @@ namespace Tuner.Tests
                     System.Action init = () => setup.GetType().GetMethod("Btn_Init_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(setup, new object[] { null, null });
                     System.Func<string, Control> c = n => Modal.Find<Control>(setup, n);
                     var grid = (DataGridView)c("Grid_Koppler");
-                    System.Action<string> press = n =>
-                    {
-                        Control b = c(n), p = b;                                  // on its tab page, as a user sees it
-                        while (!(p is TabPage)) p = p.Parent;
-                        ((TabControl)p.Parent).SelectedTab = (TabPage)p;
-                        b.GetType().GetMethod("PerformClick").Invoke(b, null);
-                    };
+                    System.Action<string> press = n => Press(setup, n);
 
+                    steps.Add("reopened " + ((RadioButton)c("RBtn_Christian_LNC")).Checked + " " + c("Gbx_AT515_Parameter").Visible);
                     press("RBtn_AT515");
                     steps.Add("AT515 " + c("Gbx_AT515_Parameter").Visible);
                     press("RBtn_AAG");
@@ -53,7 +57,7 @@ namespace Tuner.Tests
                 });
                 Assert.Equal(new[] { "ICOM-Adresse ungültig!", "Eingabe unzulässig!", "Antennenauswahl Bitadresse 2 fehlerhaft!",
                                      "Eingegebene Antennennummer bereits vorhanden!", "Kopplerzuordnung fehlt in Zeile 1!" }, boxes);
-                Assert.Equal(new[] { "AT515 True", "AAG False", "row 2,Antenne 2,False,False,False,True," + string.Join(",", Enumerable.Repeat("False", 16)) }, steps);
+                Assert.Equal(new[] { "reopened True False", "AT515 True", "AAG False", "row 2,Antenne 2,False,False,False,True," + string.Join(",", Enumerable.Repeat("False", 16)) }, steps);
                 Assert.True(closed);
                 Assert.Equal(new object[] { "Setup Neu", 2, 94, 100, "A1", "G7", "1", "Antenne 2", 4, "127.0.0.51:54156" },
                     new object[] { host.Get<string>("Title"), host.Get<int>("TunerType"), host.Get<int>("IcomAddress"), host.Get<int>("Interval"),

@@ -59,7 +59,8 @@ namespace Tuner.Tests
                 var grid = host.Get<DataGridView>("Grid_Tuner");
                 Click(host, 0);
                 Assert.Equal(slider, host.Get<TrackBar>("Tune_Slider_AUX").Value);
-                if (type == 2) Assert.Equal(new[] { true, false, true, false }, Ui.Run(() => new[] { "Cbx_Zusatz_L", "Cbx_Zusatz_C", "Cbx_Hochpass", "Cbx_Tiefpass" }.Select(n => host.Get<CheckBox>(n).Checked).ToArray()));
+                System.Func<bool[]> flags = () => Ui.Run(() => new[] { "Cbx_Zusatz_L", "Cbx_Zusatz_C", "Cbx_Hochpass", "Cbx_Tiefpass" }.Select(n => host.Get<CheckBox>(n).Checked).ToArray());
+                if (type == 2) Assert.Equal(new[] { true, false, true, false }, flags());
                 if (type == 3) Assert.True(host.Get<RadioButton>("RBtn_Antenne_2").Checked);
 
                 host.Call("Btn_SaveSet_Click", null, null);
@@ -68,6 +69,8 @@ namespace Tuner.Tests
                 Ui.Run(() => host.Get<TextBox>("TBx_AUX").Text = typed);
                 host.Call("Btn_AccData_Click", null, null);
                 Assert.Equal(accepted, Row(host, 0)[4].ToString());
+                Click(host, 0);                                           // the accepted 0111 is held as the number 111
+                if (type == 2) Assert.Equal(new[] { false, true, true, true }, flags());
 
                 Ui.Run(() => grid.Rows.Clear());                        // first row when the table is empty
                 host.Call("Btn_SaveSet_Click", null, null);

@@ -179,15 +179,15 @@ namespace Tuner.Tests
             Assert.Equal(new[] { "1", "2" }, cat.GetAvailable_StopBits());
         }
 
-        // The Tuner follows the radio: VFO A in both windows, the row for the frequency sets the sliders,
-        // a frequency in no row is error 32, a silent radio turns the COM box grey.
+        // The Tuner follows the radio: VFO A in both windows, the row for the frequency sets the sliders and
+        // is made current again after a sort, a frequency in no row is error 32, a silent radio turns the COM box grey.
         [Fact]
         public void Tuner_FollowsRadio_RowSlidersError32AndLoss()
         {
             using (var radio = new Radio("Kenwood TS-480", 1, "A=14.074 B=7.1 M=USB TX=A"))
             {
                 string data = TunerHost.DataText("Folgen", port: radio.Port, tunerIp: "127.0.0.31", tunerPort: 54131,
-                    rows: "3500 3800 100 250 1\n7000 7200 60 200 1\n14000 14350 37 120 0\n").Replace("Baudrate 9600", "Baudrate 115200");
+                    rows: "7000 7200 60 200 1\n3500 3800 100 250 1\n14000 14350 37 120 0\n").Replace("Baudrate 9600", "Baudrate 115200");
                 using (var board = new UdpRecorder("127.0.0.31", 54131))
                 using (var host = new TunerHost(data))
                 {
@@ -198,7 +198,10 @@ namespace Tuner.Tests
                     {
                         Assert.True(Ui.WaitFor(() => mini.Controls["TBx_Frequency_A"].Text == "14.074.000" && host.Get<TextBox>("TBx_ActFrequency_A").Text == "14.074.000"));
                         Assert.True(Ui.WaitFor(() => sliderL.Value == 37 && sliderC.Value == 120));
-                        Assert.True(Ui.WaitFor(() => sliderL.Value == 37 && sliderC.Value == 120));
+
+                        var grid = host.Get<DataGridView>("Grid_Tuner");      // another row current, then sorted: the match stays row 2
+                        Ui.Run(() => { grid.CurrentCell = grid[0, 0]; grid.Sort(grid.Columns[0], System.ComponentModel.ListSortDirection.Ascending); });
+                        Assert.True(Ui.WaitFor(() => grid.CurrentCell.RowIndex == 2 && (int)grid[0, 2].Value == 14000));
 
                         int sent = board.Got.Count;
                         radio.Tell("A 7.1");

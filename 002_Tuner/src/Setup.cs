@@ -887,6 +887,8 @@ namespace Tuner
 
         private void RBtn_AT502_CheckedChanged(object sender, EventArgs e)
         {
+            if (!RBtn_AT502.Checked)
+                return;
             TunerType = 3;
             Gbx_AT515_Parameter.Visible = false;
         }
@@ -907,8 +909,9 @@ namespace Tuner
 
         private void RBtn_AT515_CheckedChanged(object sender, EventArgs e)
         {
-            TunerType = 5; 
-            Gbx_AT515_Parameter.Visible = true;
+            Gbx_AT515_Parameter.Visible = RBtn_AT515.Checked;
+            if (RBtn_AT515.Checked)
+                TunerType = 5; 
         }
 
 

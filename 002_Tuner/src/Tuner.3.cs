@@ -526,10 +526,7 @@ namespace Tuner
                         Tune_Slider_AUX.Value = intVal;
                     }
                     string Bin = Tune_Slider_AUX.Text;
-                    // The four switch flags are read by character position. A cell holding fewer
-                    // than four characters throws at the missing position, and the later flags are
-                    // not updated.
-                    if (Convert.ToString(Grid_Tuner.Rows[SelectedRow].Cells[4].Value)[0] == '1')
+                    if (intVal.ToString("0000")[0] == '1')
                     {
                         Cbx_Zusatz_L.Checked = true;
                     }
@@ -537,7 +534,7 @@ namespace Tuner
                     {
                         Cbx_Zusatz_L.Checked = false;
                     }
-                    if (Convert.ToString(Grid_Tuner.Rows[SelectedRow].Cells[4].Value)[1] == '1')
+                    if (intVal.ToString("0000")[1] == '1')
                     {
                         Cbx_Zusatz_C.Checked = true;
                     }
@@ -545,7 +542,7 @@ namespace Tuner
                     {
                         Cbx_Zusatz_C.Checked = false;
                     }
-                    if (Convert.ToString(Grid_Tuner.Rows[SelectedRow].Cells[4].Value)[2] == '1')
+                    if (intVal.ToString("0000")[2] == '1')
                     {
                         Cbx_Hochpass.Checked = true;
                     }
@@ -553,7 +550,7 @@ namespace Tuner
                     {
                         Cbx_Hochpass.Checked = false;
                     }
-                    if (Convert.ToString(Grid_Tuner.Rows[SelectedRow].Cells[4].Value)[3] == '1')
+                    if (intVal.ToString("0000")[3] == '1')
                     {
                         Cbx_Tiefpass.Checked = true;
                     }

@@ -606,6 +606,7 @@ namespace Tuner
 		private void Grid_Tuner_Sorted(object sender, EventArgs e)
 		{
 			LastFrequencyDbl = 0;
+			LastGridLine = -1;
 		}
 		
 		/// <summary>
