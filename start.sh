@@ -12,6 +12,8 @@ cd "$BIN"
 # Tuner.ini points at the example data file, only when it is missing.
 [ -f Tuner.ini ] || printf '[Settings]\nPath=%s\n' "$ROOT/example/Tuner.dat" > Tuner.ini
 export MONO_IOMAP=all MONO_REGISTRY_PATH="$ROOT/stubs/registry"
+# The forms' Windows font "Microsoft Sans Serif" is mapped to Nimbus Sans (see stubs/fonts.conf).
+export FONTCONFIG_FILE="$ROOT/stubs/fonts.conf"
 # Every stand-in started here ends with the program.
 PIDS=""
 trap 'kill $PIDS 2>/dev/null; rm -f TrcvSim.in AntSim.in' EXIT
@@ -21,16 +23,22 @@ value() { sed -n "s/^$1 //p" "$DAT" | tr -d '\r '; }
 IP="$(value Tuner_IP)"; TPORT="$(value Tuner_Port)"
 mono "$BOARD" "$TPORT" "$IP" >TunerBoardSim.log 2>&1 & PIDS="$PIDS $!"
 # The radio: a socat pty pair (the data file's ComPort_TRX, e.g. COM1, for the program and COM11 for the
-# stand-in) and TrcvSim for the data file's transceiver; it reads state lines from the pipe TrcvSim.in
-# and logs to TrcvSim.log.
+# stand-in), one more when the data file names a ComPort_TRX2 (PowerSDR, e.g. COM2 and COM21), and
+# TrcvSim for the data file's transceiver; it reads state lines from the pipe TrcvSim.in and logs to
+# TrcvSim.log.
 MODEL="$(sed -n 's/^Transceiver //p' "$DAT" | tr -d '\r')"
-PORT="$(value ComPort_TRX)"
-rm -f "$PORT" "${PORT}1" TrcvSim.in
-socat pty,link="$PORT",raw,echo=0 pty,link="${PORT}1",raw,echo=0 & PIDS="$PIDS $!"
+SIMPORTS=""
+for PORT in "$(value ComPort_TRX)" "$(value ComPort_TRX2)"; do
+    [ -n "$PORT" ] && [ "$PORT" != "---" ] || continue
+    rm -f "$PORT" "${PORT}1"
+    socat pty,link="$PORT",raw,echo=0 pty,link="${PORT}1",raw,echo=0 & PIDS="$PIDS $!"
+    timeout 5 sh -c "until [ -e '${PORT}1' ]; do sleep 0.1; done"
+    SIMPORTS="$SIMPORTS ${PORT}1"
+done
+rm -f TrcvSim.in
 mkfifo TrcvSim.in
 exec 3<>TrcvSim.in
-timeout 5 sh -c "until [ -e '${PORT}1' ]; do sleep 0.1; done"
-mono "$SIM" "$MODEL" "${PORT}1" <&3 >TrcvSim.log 2>&1 & PIDS="$PIDS $!"
+mono "$SIM" "$MODEL" $SIMPORTS <&3 >TrcvSim.log 2>&1 & PIDS="$PIDS $!"
 exec 3>&-
 # Antenna selector stand-in, when the data file (as the example does) turns the COM antenna selection on:
 # the program opens COM3, stubs/AntSim sends "Antenne NN" on COM13 (a socat pty pair here); it reads a
