@@ -525,8 +525,8 @@ namespace Tuner
                     {
                         Tune_Slider_AUX.Value = intVal;
                     }
-                    string Bin = Tune_Slider_AUX.Text;
-                    if (intVal.ToString("0000")[0] == '1')
+                    string Bin = intVal.ToString("0000");
+                    if (Bin[0] == '1')
                     {
                         Cbx_Zusatz_L.Checked = true;
                     }
@@ -534,7 +534,7 @@ namespace Tuner
                     {
                         Cbx_Zusatz_L.Checked = false;
                     }
-                    if (intVal.ToString("0000")[1] == '1')
+                    if (Bin[1] == '1')
                     {
                         Cbx_Zusatz_C.Checked = true;
                     }
@@ -542,7 +542,7 @@ namespace Tuner
                     {
                         Cbx_Zusatz_C.Checked = false;
                     }
-                    if (intVal.ToString("0000")[2] == '1')
+                    if (Bin[2] == '1')
                     {
                         Cbx_Hochpass.Checked = true;
                     }
@@ -550,7 +550,7 @@ namespace Tuner
                     {
                         Cbx_Hochpass.Checked = false;
                     }
-                    if (intVal.ToString("0000")[3] == '1')
+                    if (Bin[3] == '1')
                     {
                         Cbx_Tiefpass.Checked = true;
                     }
