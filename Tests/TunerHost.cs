@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -61,6 +62,9 @@ namespace Tuner.Tests
     public sealed class TunerHost : IDisposable
     {
         public static readonly string Dir = Path.GetDirectoryName(typeof(TunerHost).Assembly.Location);
+        /// <summary>The serial ports COM1-COM4 that the registry stand-in lists, as pty pairs beside the exe for the whole run.</summary>
+        static readonly PtyPair[] Ports = new[] { 1, 2, 3, 4 }.Select(n => new PtyPair(Dir, "COM" + n, "COM" + n + "_DEV")).ToArray();
+        static TunerHost() { AppDomain.CurrentDomain.ProcessExit += (s, e) => { foreach (var p in Ports) p.Dispose(); }; }
         public readonly string DataDir;
         public readonly string DataFile;
         public Tuner Form;
@@ -116,6 +120,7 @@ namespace Tuner.Tests
                 Form.Close();
                 Form.Dispose();
             });
+            Cat.Close(Get<Serial_CAT.CAT_DLL>("CAT"));      // its ports open again for the next Tuner
         }
     }
 }

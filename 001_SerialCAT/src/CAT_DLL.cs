@@ -86,9 +86,9 @@ namespace Serial_CAT
         // Query COM-Ports
         public string[] GetAvailable_PortNames()
         {
-            // Kept only if no COM number is found. After that it is resized to hold exactly the
+            // Empty if no COM number is found. Otherwise it is resized to hold exactly the
             // ports found.
-            string[] localPorts = new string[256];
+            string[] localPorts = new string[0];
             Regex regex = new Regex(@"COM[0-9]+");
 
             // Bit set with room for 2048 port numbers: port n is bit n%32 of ports[n/32]. For
@@ -98,7 +98,9 @@ namespace Serial_CAT
 
             // The value names under SERIALCOMM are device paths. The port names such as "COM3" are
             // in the value data, which is read below.
-            string[] PortNames = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM").GetValueNames(); // windows xp
+            // Without that key (no serial ports) the list stays empty.
+            Microsoft.Win32.RegistryKey SerialComm = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
+            string[] PortNames = SerialComm == null ? new string[0] : SerialComm.GetValueNames(); // windows xp
             string Port_Name = null;
 
             foreach (string Port in PortNames)
@@ -417,7 +419,7 @@ namespace Serial_CAT
                     try { TRX1_COM_Port.Open(); }
                     catch (Exception ex)
                     {
-                        if (ex is InvalidOperationException || ex is UnauthorizedAccessException)
+                        if (ex is InvalidOperationException || ex is UnauthorizedAccessException || ex is System.IO.IOException || ex is ArgumentException)
                         {
                             intRet = 16;
                         }
@@ -428,9 +430,9 @@ namespace Serial_CAT
                         {
                             TRX1_COM_Port.DiscardInBuffer();
                             TRX1_COM_Port.DiscardOutBuffer();
-                            // Handlers are added again on every call to this method. Calling it
-                            // twice leaves two handlers attached, so each event is processed
-                            // twice.
+                            // Each handler is removed before it is added, so calling this method
+                            // again leaves one handler attached.
+                            TRX1_COM_Port.DataReceived -= new SerialDataReceivedEventHandler(TRX1_COM_Port_DataReceived);
                             TRX1_COM_Port.DataReceived += new SerialDataReceivedEventHandler(TRX1_COM_Port_DataReceived);
 
                             Yaesu_01FARequest = false;
@@ -438,6 +440,7 @@ namespace Serial_CAT
                             Yaesu_0310Request = false;
                             
                             COM_TRX1_Timeout.Enabled = false;
+                            COM_TRX1_Timeout.Elapsed -= new ElapsedEventHandler(COM_TRX1_Timeout_Tick);
                             COM_TRX1_Timeout.Elapsed += new ElapsedEventHandler(COM_TRX1_Timeout_Tick);
 
                             // Integer division happens first. At 9600 baud and factor 5, the
@@ -504,7 +507,7 @@ namespace Serial_CAT
                         try { TRX2_COM_Port.Open(); }
                         catch (Exception ex)
                         {
-                            if (ex is InvalidOperationException || ex is UnauthorizedAccessException)
+                            if (ex is InvalidOperationException || ex is UnauthorizedAccessException || ex is System.IO.IOException || ex is ArgumentException)
                             {
                                 intRet = 16;
                             }
@@ -515,6 +518,7 @@ namespace Serial_CAT
                             {
                                 TRX2_COM_Port.DiscardInBuffer();
                                 TRX2_COM_Port.DiscardOutBuffer();
+                                TRX2_COM_Port.DataReceived -= new SerialDataReceivedEventHandler(TRX2_COM_Port_DataReceived);
                                 TRX2_COM_Port.DataReceived += new SerialDataReceivedEventHandler(TRX2_COM_Port_DataReceived);
 
                                 Yaesu_01FARequest = false;
@@ -522,6 +526,7 @@ namespace Serial_CAT
                                 Yaesu_0310Request = false;
 
                                 COM_TRX2_Timeout.Enabled = false;
+                                COM_TRX2_Timeout.Elapsed -= new ElapsedEventHandler(COM_TRX2_Timeout_Tick);
                                 COM_TRX2_Timeout.Elapsed += new ElapsedEventHandler(COM_TRX2_Timeout_Tick);
 
                                 // Uses the same formula as TRX1. For example, 9600 baud with
@@ -588,7 +593,7 @@ namespace Serial_CAT
                         try { RCP1A_COM_Port.Open(); }
                         catch (Exception ex)
                         {
-                            if (ex is InvalidOperationException || ex is UnauthorizedAccessException)
+                            if (ex is InvalidOperationException || ex is UnauthorizedAccessException || ex is System.IO.IOException || ex is ArgumentException)
                             {
                                 // Return code 4096: RCP1A failed to open. The later ports are
                                 // still configured.
@@ -601,6 +606,7 @@ namespace Serial_CAT
                             {
                                 RCP1A_COM_Port.DiscardInBuffer();
                                 RCP1A_COM_Port.DiscardOutBuffer();
+                                RCP1A_COM_Port.DataReceived -= new SerialDataReceivedEventHandler(RCP1A_COM_Port_DataReceived);
                                 RCP1A_COM_Port.DataReceived += new SerialDataReceivedEventHandler(RCP1A_COM_Port_DataReceived);
 
                                 RCP1A_COM_Port_Initialized = true;
@@ -631,7 +637,7 @@ namespace Serial_CAT
                             try { RCP1B_COM_Port.Open(); }
                             catch (Exception ex)
                             {
-                                if (ex is InvalidOperationException || ex is UnauthorizedAccessException)
+                                if (ex is InvalidOperationException || ex is UnauthorizedAccessException || ex is System.IO.IOException || ex is ArgumentException)
                                 {
                                     // Return code 16384: RCP1B failed to open. RCP2 uses the same
                                     // value.
@@ -644,6 +650,7 @@ namespace Serial_CAT
                                 {
                                     RCP1B_COM_Port.DiscardInBuffer();
                                     RCP1B_COM_Port.DiscardOutBuffer();
+                                    RCP1B_COM_Port.DataReceived -= new SerialDataReceivedEventHandler(RCP1B_COM_Port_DataReceived);
                                     RCP1B_COM_Port.DataReceived += new SerialDataReceivedEventHandler(RCP1B_COM_Port_DataReceived);
 
                                     RCP1B_COM_Port_Initialized = true;
@@ -691,7 +698,7 @@ namespace Serial_CAT
                         try { RCP2_COM_Port.Open(); }
                         catch (Exception ex)
                         {
-                            if (ex is InvalidOperationException || ex is UnauthorizedAccessException)
+                            if (ex is InvalidOperationException || ex is UnauthorizedAccessException || ex is System.IO.IOException || ex is ArgumentException)
                             {
                                 intRet = 1024 * 16;     // open err flag RCP2
                             }
@@ -702,6 +709,7 @@ namespace Serial_CAT
                             {
                                 RCP2_COM_Port.DiscardInBuffer();
                                 RCP2_COM_Port.DiscardOutBuffer();
+                                RCP2_COM_Port.DataReceived -= new SerialDataReceivedEventHandler(RCP2_COM_Port_DataReceived);
                                 RCP2_COM_Port.DataReceived += new SerialDataReceivedEventHandler(RCP2_COM_Port_DataReceived);
 
                                 RCP2_COM_Port_Initialized = true;
@@ -746,7 +754,7 @@ namespace Serial_CAT
                             // A byte value of 3 at position 4 (or 9, for two frames in one read)
                             // is the FT-817/FT-847 read-status opcode. It tells
                             // FT817_Read/FT847_Read to expect a 5-byte answer.
-                            if (ByteArray[4] == 3 || (count > 9 && ByteArray[9] == 3)) intMessageRequest = 5;
+                            if ((count > 4 && ByteArray[4] == 3) || (count > 9 && ByteArray[9] == 3)) intMessageRequest = 5;
                         }
 
                         if (TRX1_COM_Port != null)
@@ -3269,10 +3277,10 @@ namespace Serial_CAT
 
             for (int i = 0; i < Qty_RecBytes; i++)
             {
-                if (intMessageOffset >= 100)
+                if (intMessageOffset >= byteMessageArray.Length)
                 {
                     intMessageOffset = 0;
-                    for (int j = 0; j < 100; j++) { byteMessageArray[j] = 0; }
+                    for (int j = 0; j < byteMessageArray.Length; j++) { byteMessageArray[j] = 0; }
                     intMessageRequest = 0;
                     return intRet_Values;
                 }
@@ -3452,7 +3460,7 @@ namespace Serial_CAT
 
             for (int i = 0; i < Qty_RecBytes; i++)
             {
-                if (intMessageOffset >= 100)
+                if (intMessageOffset >= byteMessageArray.Length)
                 {
                     intMessageOffset = 0;
                     Array.Clear(byteMessageArray, 0, byteMessageArray.Length);

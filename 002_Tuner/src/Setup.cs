@@ -494,6 +494,8 @@ namespace Tuner
             if (TunerType == 5)
             {
                 // übernehme die maximale Anzahl an Impulsen
+                try
+                {
                 pTuner.AT515_strMaxImpulse = Tbx_AT515_MaxImpulse.Text;
                 pTuner.AT515_MaxImpulse = Convert.ToInt16(Tbx_AT515_MaxImpulse.Text);
 
@@ -501,6 +503,13 @@ namespace Tuner
                 // übernehme die Impulsfolgezeit der Schrittmotoren
                 pTuner.AT515_strStpClock = Tbx_AT515_StpClock.Text;
                 pTuner.AT515_StpClock = Convert.ToInt16(Tbx_AT515_StpClock.Text);
+                }
+                // ungültige Eingabe
+                catch (Exception)
+                {
+                    MessageBox.Show("Eingabe unzulässig!");
+                    return;
+                }
             }
 
 
@@ -661,7 +670,7 @@ namespace Tuner
 
                 pTuner.Selected_Port_ANT = Selected_Port_ANT;
 
-                // Selected_Baudrate_ANT is only updated by its handler while COM_List_ANT has a
+                // Selected_Baudrate_ANT is only updated by its handler while Baudrate_List_ANT has a
                 // selection.
                 pTuner.Selected_Baudrate_ANT = Selected_Baudrate_ANT;
 
@@ -696,9 +705,14 @@ namespace Tuner
             for(int i = 0; i < Grid_Koppler.Rows.Count; i++)
             {
                 // The antenna number in column 0 becomes a 0-based slot index. An empty or
-                // non-numeric number throws here, and a number outside 1-99 goes out of the
-                // array's bounds.
-                int nr = Convert.ToInt16(Grid_Koppler.Rows[i].Cells[0].Value.ToString()) - 1;
+                // non-numeric number, or one outside 1-99, is refused with a message.
+                int nr;
+                if (!int.TryParse(Convert.ToString(Grid_Koppler.Rows[i].Cells[0].Value), out nr) || nr < 1 || nr > 99)
+                {
+                    MessageBox.Show("Eingegebene Antennennummer muss im Bereich 1 - 99 sein!");
+                    return;
+                }
+                nr = nr - 1;
 
                 if(Grid_Koppler.Rows[i].Cells[1].Value != null)
                 {
@@ -805,9 +819,7 @@ namespace Tuner
 
         private void Baudrate_List_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // This checks COM_List_TRX1 instead of Baudrate_List, so a null baud-rate selection
-            // would throw.
-            if (COM_List_TRX1.SelectedItem != null)
+            if (Baudrate_List.SelectedItem != null)
             {
                 Selected_Baudrate = Baudrate_List.SelectedItem.ToString();
             }
@@ -855,7 +867,7 @@ namespace Tuner
 
         private void Baudrate_List_ANT_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(COM_List_ANT.SelectedItem != null)
+            if(Baudrate_List_ANT.SelectedItem != null)
             {
                 Selected_Baudrate_ANT = Baudrate_List_ANT.SelectedItem.ToString(); 
             }
@@ -979,7 +991,7 @@ namespace Tuner
             int tmp = 0; 
 
             // Only the antenna number column is checked. An invalid or out-of-range value is
-            // reported but stays in the cell.
+            // reported but stays in the cell; Btn_Init_Click refuses it.
             if( e.ColumnIndex == 0 )
             {
                 try
@@ -1000,11 +1012,12 @@ namespace Tuner
 
                 for(int i = 0; i < Grid_Koppler.Rows.Count; i++)
                 {
-                    // A duplicate number is cleared to "". A row left empty like this makes the
-                    // comparison on later edits, and Btn_Init_Click, throw on Convert.
+                    // A duplicate number is cleared to "". A row left empty like this, or holding
+                    // other text, matches no number here.
+                    short other;
                     if(i != e.RowIndex &&
-                       Convert.ToInt16(Grid_Koppler.Rows[i].Cells[0].Value.ToString())
-                       == tmp)
+                       Int16.TryParse(Convert.ToString(Grid_Koppler.Rows[i].Cells[0].Value), out other) &&
+                       other == tmp)
                     {
                         MessageBox.Show("Eingegebene Antennennummer bereits vorhanden!"); 
                         Grid_Koppler.Rows[e.RowIndex].Cells[0].Value = ""; 
@@ -1088,15 +1101,16 @@ namespace Tuner
                 }
                 else 
                 {
+                    // A previous number that was cleared or is no number counts as its row's place.
+                    short prev;
+                    if (!Int16.TryParse(Convert.ToString(Grid_Koppler.Rows[Grid_Koppler.Rows.Count-2].Cells[0].Value), out prev))
+                        prev = (short)(Grid_Koppler.Rows.Count - 1);
+
                     Grid_Koppler.Rows[Grid_Koppler.Rows.Count - 1].Cells[0].
-                        Value = Convert.ToInt16(
-                                        Grid_Koppler.Rows[Grid_Koppler.Rows.Count-2].
-                                        Cells[0].Value)+1;
+                        Value = prev+1;
 
                     Grid_Koppler.Rows[Grid_Koppler.Rows.Count - 1].Cells[1].
-                        Value = "Antenne " + (Convert.ToInt16(
-                                        Grid_Koppler.Rows[Grid_Koppler.Rows.Count - 2].
-                                        Cells[0].Value) + 1);
+                        Value = "Antenne " + (prev + 1);
                 }
             }
             else

@@ -389,10 +389,10 @@ namespace Tuner
 
                     // Any line that is not a keyword line is read as a tuning table row.
                     // LineNumber goes up only when FileToGrid finishes without an exception, and a
-                    // line that fails to parse is dropped without any message.
+                    // line that fails to parse is dropped without any message, with the row it added.
                     default:
                         try { FileToGrid(TunerType, LineNumber, DataLine); LineNumber++; }
-                            catch (Exception) { }                        
+                            catch (Exception) { if (Grid_Tuner.Rows.Count > LineNumber) Grid_Tuner.Rows.RemoveAt(LineNumber); }
                         break;
                 }
                 } catch (Exception) { ParameterReadError(sVal, DataFile_Path); }
@@ -429,9 +429,9 @@ namespace Tuner
                     {
                         DataLine = DataLine.Trim();
                         // Each line reads "number|name|coupler" with a 1-based number, e.g.
-                        // "3|Dipol|2" fills slot 2 with coupler 2. A bad line stops the load with
-                        // false, but the main file's settings and rows are already applied at that
-                        // point.
+                        // "3|Dipol|2" fills slot 2 with coupler 2. A bad line closes the file and stops
+                        // the load with false, but the main file's settings and rows are already
+                        // applied at that point.
                         Ant_Index = Convert.ToInt16(DataLine.Split('|').ElementAt(0)) - 1;
                         Ant_Bezeichner[Ant_Index] = DataLine.Split('|').ElementAt(1);
                         Ant_Koppler[Ant_Index] = Convert.ToInt16(DataLine.Split('|').ElementAt(2)); 
@@ -440,6 +440,7 @@ namespace Tuner
                     catch (Exception)
                     {
                         ErrorMessage_Text(7, Convert.ToString(Ant_Index + 1), false);
+                        SR_DataFile.Close();
                         return false;
                     }
                 }
@@ -622,7 +623,8 @@ namespace Tuner
                 // The chosen name is used as entered, whatever its extension.
                 DataFile_Path = saveFileDialog1.FileName;
               
-                Save_File(DataFile_Path);
+                if (!Save_File(DataFile_Path))
+                    return;
 
                 // The saved path becomes the start path for the next run.
                 WritePrivateProfileString("Settings", "Path", DataFile_Path, IniPath);
@@ -635,15 +637,16 @@ namespace Tuner
         #region Save_File
         private void Btn_Save_Click(object sender, EventArgs e)
         {
-            Save_File(DataFile_Path);
-            DataChanged = false;
+            if (Save_File(DataFile_Path))
+                DataChanged = false;
         }
 
         /// <summary>
         /// All 25 keyword lines are written first in index order, then the table rows. Load_File
-        /// accepts the keywords in any order but needs the tuner type before the rows.
+        /// accepts the keywords in any order but needs the tuner type before the rows. False when
+        /// a row could not be written.
         /// </summary>
-        private void Save_File(string DataFile_Path)
+        private bool Save_File(string DataFile_Path)
         {
             string DataLine = "";
             string tmp;
@@ -855,7 +858,7 @@ namespace Tuner
                         MessageBoxDefaultButton.Button1);
 
                     SW_DataFile.Close();
-                    return;
+                    return false;
                 }
             }                
 
@@ -930,6 +933,7 @@ namespace Tuner
             #region Dateiname
             TBx_Dataset.Text = DataFile_Path;
             #endregion
+            return true;
         }
         #endregion
     }

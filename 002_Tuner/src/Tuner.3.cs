@@ -128,14 +128,22 @@ namespace Tuner
                 Grid_Tuner.Rows[0].Cells[2].Value = Tune_Slider_L.Value;
                 Grid_Tuner.Rows[0].Cells[3].Value = Tune_Slider_C.Value;
 
-                // The first-row path only covers models 1, 2 and 4. For models 3 and 5 the
-                // auxiliary cell stays empty, although the text box still shows the slider value.
+                // The auxiliary value is stored as on the selected-row path; model 3 with its
+                // antenna marker.
                 if (TunerType == 1)
                 {
                     Grid_Tuner.Rows[0].Cells[4].Value = Tune_Slider_AUX.Value;
                 }
 
-                if (TunerType == 4)
+                if (TunerType == 3)
+                {
+                    byte[] byteMess_byte = IntToBCD(Convert.ToInt16(Tune_Slider_AUX.Value));
+                    if (RBtn_Antenne_1.Checked) byteMess_byte[0] = 0x31;
+                    if (RBtn_Antenne_2.Checked) byteMess_byte[0] = 0x32;
+                    Grid_Tuner.Rows[0].Cells[4].Value = Encoding.UTF8.GetString(byteMess_byte, 0, byteMess_byte.Length);
+                }
+
+                if (TunerType == 4 || TunerType == 5)
                 {
                     Grid_Tuner.Rows[0].Cells[4].Value = Tune_Slider_AUX.Value;
                 }
@@ -671,12 +679,7 @@ namespace Tuner
 
             SBC65_Client = new UdpClient(SBC65_IntPort);
 
-            // Changing the tuner address clears the pending homing request, so a reference run is
-            // never started against a different device.
-            if (!SBC65_strIP_Act.Equals(SBC65_strIP))
-            {
-                Stp_Referenzieren_Erforderlich = false;
-            }
+            string strIP_Last = SBC65_strIP_Act;
             SBC65_strIP_Act = SBC65_strIP;
 
             string[] intOctet = new string[4];
@@ -693,6 +696,12 @@ namespace Tuner
                 int TunerID = Convert.ToInt16(intOctet[3]);
                 TunerID = TunerID + Ant_Koppler_Nr - 1;
                 SBC65_strIP_Act = intOctet[0] + "." + intOctet[1] + "." + intOctet[2] + "." + Convert.ToString(TunerID);
+            }
+            // Changing the tuner address (the coupler's, derived above) clears the pending homing
+            // request, so a reference run is never started against a different device.
+            if (!SBC65_strIP_Act.Equals(strIP_Last))
+            {
+                Stp_Referenzieren_Erforderlich = false;
             }
             TBx_Tuner.Text = SBC65_strIP_Act + ":" + SBC65_strPort;
             try
@@ -740,9 +749,8 @@ namespace Tuner
                             }
                         }
                     }
-                    // This reports success even when the ping failed and no connection was made.
-                    // Only exceptions reach the false branch.
-                    ErrorMessage_Text(10, "", true);
+                    // Success only when the ping answered and the socket was connected.
+                    ErrorMessage_Text(10, "", SBC65_Client.Client.Connected);
                 }
             }
             catch (Exception)
@@ -763,6 +771,7 @@ namespace Tuner
                 if ((SBC65_Client == null) && (SBC65_IntPort>0))
                 {
                     ErrorMessage_Text(11, "", false);
+                    SBC65_Client = new UdpClient(SBC65_IntPort);
                     SBC65_Client.Connect(TunerAddress, SBC65_IntPort);
                 }
                 if (ping.Send(TunerAddress, PingTimeout).Status != IPStatus.Success)

@@ -391,6 +391,7 @@ namespace Tuner
         {
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
             ScalingFactor = (int)g.DpiX;
+            g.Dispose();
             switch (ScalingFactor)
             {
                 case 96:

@@ -709,6 +709,8 @@ namespace Tuner
 				Val_AUX.Visible = true;
 				Lbl_Slider_3.Visible = true;
 				Pnl_AAG100.Visible = false;
+				bHochschalten = false;
+				Btn_AAG_Hoch.Visible = false;
 				Lbl_Slider_1.Text = "L";
 				Lbl_Slider_2.Text = "ANT";
 				Lbl_Slider_3.Text = "C TRX";
