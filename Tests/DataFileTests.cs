@@ -63,15 +63,18 @@ namespace Tuner.Tests
             }
         }
 
+        // A bad keyword value asks ParameterReadError; a blank or bad table line is dropped with the row it began.
         [Fact]
-        public void Load_BadKeywordValue_AsksParameterReadError()
+        public void Load_BadKeywordValue_AsksParameterReadError_BadRowsDropped()
         {
             using (var host = new TunerHost(TunerHost.DataText("Erst", tunerIp: "127.0.0.50", tunerPort: 54151)))
             {
-                string path = Write(host, "Bad.dat", TunerHost.DataText("Schlecht", tunerIp: "127.0.0.50", tunerPort: 54151).Replace("Interval 100", "Interval x"));
+                string path = Write(host, "Bad.dat", TunerHost.DataText("Schlecht", tunerIp: "127.0.0.50", tunerPort: 54151,
+                    rows: "3500 3800 100 250 1\n\n7000 x 60 200 1\n14000 14350 37 120 0\n").Replace("Interval 100", "Interval x"));
                 var boxes = Modal.Run(() => host.Load(path));
                 Assert.Equal(new[] { "Parameter >Interval< fehlt" }, boxes);
                 Assert.Equal("Schlecht", host.Get<string>("Title"));
+                Assert.Equal(new object[] { 3500, 14000 }, Ui.Run(() => host.Get<DataGridView>("Grid_Tuner").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray()));
             }
         }
 

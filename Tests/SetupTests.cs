@@ -66,5 +66,44 @@ namespace Tuner.Tests
                 Assert.True(host.Get<bool>("DataChanged"));
             }
         }
+        // A stored baud rate missing from its list leaves that list empty. An antenna number that was cleared as a
+        // duplicate or lies outside 1-99, and an AT-515 value that is no number, are refused by Init with a message.
+        [Fact]
+        public void BaudNotInList_Opens_InitRefusesBadAntennaNumbersAndAt515Values()
+        {
+            string data = TunerHost.DataText("Setup Fremd", tunerIp: "127.0.0.50", tunerPort: 54158, antCom: "0,COM3,1234,0").Replace("Baudrate 9600", "Baudrate 1234");
+            using (var host = new TunerHost(data))
+            {
+                var steps = new List<string>();
+                var boxes = Modal.Run(() => host.Call("Btn_Setup_Click", null, null), f =>
+                {
+                    var setup = (Setup)f;
+                    System.Func<string, System.Reflection.MethodInfo> method = n => setup.GetType().GetMethod(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    System.Action init = () => method("Btn_Init_Click").Invoke(setup, new object[] { null, null });
+                    System.Func<string, Control> c = n => Modal.Find<Control>(setup, n);
+                    var grid = (DataGridView)c("Grid_Koppler");
+                    System.Action<int, object> number = (row, v) => { grid.Rows[row].Cells[0].Value = v; method("Grid_Koppler_CellEndEdit").Invoke(setup, new object[] { null, new DataGridViewCellEventArgs(0, row) }); };
+
+                    steps.Add("lists '" + c("Baudrate_List").Text + "' '" + c("Baudrate_List_ANT").Text + "'");
+                    Press(setup, "Btn_Grid_AddLine"); Press(setup, "Btn_Grid_AddLine");
+                    number(1, 1);                                                           // a duplicate: cleared
+                    Press(setup, "Btn_Grid_AddLine");
+                    steps.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value)));
+                    number(2, 100);                                                         // warned, kept
+                    foreach (DataGridViewRow r in grid.Rows) r.Cells[2].Value = true;
+
+                    Press(setup, "RBtn_AT515"); c("Tbx_AT515_MaxImpulse").Text = ""; init();
+                    c("Tbx_AT515_MaxImpulse").Text = "150";
+                    init();                                                                 // row 2 has no number
+                    grid.Rows[1].Cells[0].Value = 2; init();                                // row 3 has 100
+                    grid.Rows[2].Cells[0].Value = 3; init();
+                });
+                Assert.Equal(new[] { "lists '' ''", "1 Antenne 1, Antenne 2,3 Antenne 3" }, steps);
+                Assert.Equal(new[] { "Eingegebene Antennennummer bereits vorhanden!", "Eingegebene Antennennummer muss im Bereich 1 - 99 sein!", "Eingabe unzulässig!",
+                                     "Eingegebene Antennennummer muss im Bereich 1 - 99 sein!", "Eingegebene Antennennummer muss im Bereich 1 - 99 sein!" }, boxes);
+                Assert.Equal(new[] { "Antenne 1", "Antenne 2", "Antenne 3" }, host.Get<string[]>("Ant_Bezeichner").Take(3).ToArray());
+                Assert.Equal(150, host.Get<int>("AT515_MaxImpulse"));
+            }
+        }
     }
 }

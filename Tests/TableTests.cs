@@ -50,9 +50,10 @@ namespace Tuner.Tests
         }
 
         [Theory]
-        [InlineData(2, "1010", 1010, "111", "111")]     // switch string L extra and high pass; 0111 is a switch pattern too
-        [InlineData(3, "2037", 37, "250", "1250")]      // antenna 2 marker; a typed value without marker goes to antenna 1
-        public void SaveSet_AndAccept_FollowTheTunerTypeAuxRules(int type, string aux, int slider, string typed, string accepted)
+        [InlineData(2, "1010", 1010, "111", "111", "0111")]     // switch string L extra and high pass; 0111 is a switch pattern too
+        [InlineData(3, "2037", 37, "250", "1250", "1250")]      // antenna 2 marker; a typed value without marker goes to antenna 1
+        [InlineData(5, "37", 37, "250", "200", "200")]          // clamped to MaxImpulse
+        public void SaveSet_AndAccept_FollowTheTunerTypeAuxRules(int type, string aux, int slider, string typed, string accepted, string first)
         {
             using (var host = new TunerHost(TunerHost.DataText("Typ", tunerType: type, tunerIp: "127.0.0.50", tunerPort: 54155, rows: "3500 3800 10 20 " + aux + "\n")))
             {
@@ -75,6 +76,7 @@ namespace Tuner.Tests
                 Ui.Run(() => grid.Rows.Clear());                        // first row when the table is empty
                 host.Call("Btn_SaveSet_Click", null, null);
                 Assert.Equal(new object[] { null, null, 10, 20 }, Row(host, 0).Take(4).ToArray());
+                Assert.Equal(first, System.Convert.ToString(Row(host, 0)[4]));
             }
         }
     }

@@ -72,9 +72,10 @@ namespace Tuner.Tests
             }
         }
 
-        // Init_Trcv's messages: a busy TRX or RCP port, and a port name too short to be one.
+        // Init_Trcv's messages: a busy or missing TRX port, a busy RCP port, and a port name too short to be one.
         [Theory]
         [InlineData("TRX", "Schnittstelle TRX bereits belegt!")]
+        [InlineData("none", "Schnittstelle TRX bereits belegt!")]   // the CAT layer's open error, as for a busy port
         [InlineData("RCP", "Schnittstelle RCP bereits belegt!")]
         [InlineData("COM", "Schnittstelleneinstellung TRX prüfen!")]
         public void InitTrcv_ShowsPortMessages(string busy, string message)
@@ -85,7 +86,7 @@ namespace Tuner.Tests
                 var other = Cat.Open(Cat.Init(busy == "TRX" ? radio.Port : radio.Port2, "Kenwood TS-480"));
                 try
                 {
-                    host.Set("Selected_Port_TRX1", busy == "COM" ? "COM" : radio.Port);
+                    host.Set("Selected_Port_TRX1", busy == "COM" ? "COM" : busy == "none" ? radio.Port + "_none" : radio.Port);
                     host.Set("Selected_Port_RCP1", busy == "RCP" ? radio.Port2 : "---");
                     var boxes = Modal.Run(() => host.Call("Init_Trcv"));
                     Assert.Equal(message, boxes.FirstOrDefault());
@@ -115,6 +116,56 @@ namespace Tuner.Tests
                         Assert.StartsWith("IF00014074000", answer.ToString());
                     }
                     Assert.Equal(MHz14, Cat.Poll(cat, x => x[0] == MHz14)[0]);
+                }
+                finally { Cat.Close(cat); }
+            }
+        }
+
+        // An FT-817 command of the sharing program that arrives in two reads still reaches the radio, whose answer goes back.
+        [Fact]
+        public void Rcp1A_Ft817CommandInTwoReads_ReachesRadio()
+        {
+            using (var radio = new Radio("Yaesu FT-817"))
+            using (var rcp = new PtyPair(TunerHost.Dir, "rcp817A", "rcp817B"))
+            {
+                var cat = Cat.Open(Cat.Init(radio.Port, "Yaesu FT-817", rcp1a: rcp.PathA));
+                try
+                {
+                    using (var other = new System.IO.FileStream(rcp.PathB, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite))
+                    {
+                        other.Write(new byte[] { 0, 0, 0 }, 0, 3); other.Flush();
+                        Thread.Sleep(300);
+                        other.Write(new byte[] { 0, 3 }, 0, 2); other.Flush();
+                        var answer = new byte[4];
+                        var reader = new Thread(() => { try { for (int n = 0; n < 4; n++) answer[n] = (byte)other.ReadByte(); } catch (System.IO.IOException) { } }) { IsBackground = true };
+                        reader.Start();
+                        Assert.True(reader.Join(5000));
+                        Assert.Equal(new byte[] { 0x01, 0x40, 0x74, 0x00 }, answer);       // 14.074 MHz in 10 Hz BCD
+                    }
+                }
+                finally { Cat.Close(cat); }
+            }
+        }
+
+        // Initialising again, as every Setup "Auswahl übernehmen" and file load does, keeps one handler on each port and timer.
+        [Fact]
+        public void InitializeSerialPort_Again_KeepsOneHandlerEach()
+        {
+            using (var radio = new Radio("Kenwood TS-480"))
+            using (var rcp = new PtyPair(TunerHost.Dir, "rcpAgainA", "rcpAgainB"))
+            {
+                string[] init = Cat.Init(radio.Port, "Kenwood TS-480", rcp1a: rcp.PathA);
+                var cat = Cat.Open(init);
+                try
+                {
+                    Assert.Equal(0, cat.InitializeSerialPort(init));
+                    System.Func<string, string, int> handlers = (field, ev) =>
+                    {
+                        object o = Cat.Field<object>(cat, field);
+                        var d = (System.Delegate)o.GetType().GetField(ev, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
+                        return d.GetInvocationList().Length;
+                    };
+                    Assert.Equal(new[] { 1, 1, 1 }, new[] { handlers("TRX1_COM_Port", "DataReceived"), handlers("RCP1A_COM_Port", "DataReceived"), handlers("COM_TRX1_Timeout", "onIntervalElapsed") });
                 }
                 finally { Cat.Close(cat); }
             }
@@ -177,7 +228,21 @@ namespace Tuner.Tests
             Assert.Equal(new[] { "5", "6", "7", "8" }, cat.GetAvailable_DataBits());
             Assert.Equal(new[] { "N", "O", "E" }, cat.GetAvailable_Parity());
             Assert.Equal(new[] { "1", "2" }, cat.GetAvailable_StopBits());
+
+            // A machine without serial ports has no SERIALCOMM key: an empty list. A new domain reads the registry afresh.
+            string old = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            string none = System.IO.Path.Combine(TunerHost.Dir, "registry_none");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", none);
+            var domain = AppDomain.CreateDomain("registry_none", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(CountPorts);
+                Assert.Equal(0, domain.GetData("ports"));
+            }
+            finally { AppDomain.Unload(domain); Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", old); }
         }
+
+        static void CountPorts() { AppDomain.CurrentDomain.SetData("ports", new CAT_DLL().GetAvailable_PortNames().Length); }
 
         // The Tuner follows the radio: VFO A in both windows, the row for the frequency sets the sliders and
         // is made current again after a sort, a frequency in no row is error 32, a silent radio turns the COM box grey.
