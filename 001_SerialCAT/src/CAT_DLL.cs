@@ -915,6 +915,7 @@ namespace Serial_CAT
         /// Chooses the decoder by the code set in InitializeSerialPort. Every decoder both returns
         /// and mutates intRet_Values, so the copies below read the same array.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private void TRX1_Port_Receive(byte[] byteReadArray, int intQty_RecBytes, int TransceiverCode)
         {
             TRX1_COM_Port.ReadTimeout = 0;
@@ -994,10 +995,11 @@ namespace Serial_CAT
         }
 
         /// <summary>
-        /// Runs on a timer thread. Each tick uses up one retry. After COM_TRX1_Timeout_Init ticks
-        /// without a valid reply, the link is marked disconnected and the round ends (Message_Seq =
-        /// 0).
+        /// Runs on a timer thread, one at a time with TRX1_Port_Receive, which fills the same buffer.
+        /// Each tick uses up one retry. After COM_TRX1_Timeout_Init ticks without a valid reply, the
+        /// link is marked disconnected and the round ends (Message_Seq = 0).
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private void COM_TRX1_Timeout_Tick(Object sender, EventArgs e)
         {
             TRX1_COM_Port.ReadTimeout = 0;
