@@ -95,6 +95,15 @@ namespace Tuner.Tests
             }
         }
 
+        /// <summary>Reads the sharing program's end on a thread until done holds; false after 5 s. A read
+        /// still waiting when the stream is closed ends quietly, so a failing test does not end the run.</summary>
+        static bool ReadUntil(System.IO.Stream other, System.Collections.Generic.List<byte> got, Func<System.Collections.Generic.List<byte>, bool> done)
+        {
+            var reader = new Thread(() => { try { int b; while (!done(got) && (b = other.ReadByte()) >= 0) got.Add((byte)b); } catch (System.IO.IOException) { } }) { IsBackground = true };
+            reader.Start();
+            return reader.Join(5000) && done(got);
+        }
+
         // Another program polls through RCP1A: its query reaches the radio, the answer comes back to it and is read here too.
         [Fact]
         public void Rcp1A_ForwardsQueryToRadio_AndAnswerBack()
@@ -109,11 +118,9 @@ namespace Tuner.Tests
                     {
                         other.Write(new byte[] { (byte)'I', (byte)'F', (byte)';' }, 0, 3);
                         other.Flush();
-                        var answer = new System.Text.StringBuilder();
-                        var reader = new Thread(() => { int b; while ((b = other.ReadByte()) >= 0 && b != ';') answer.Append((char)b); }) { IsBackground = true };
-                        reader.Start();
-                        Assert.True(reader.Join(5000));
-                        Assert.StartsWith("IF00014074000", answer.ToString());
+                        var answer = new System.Collections.Generic.List<byte>();
+                        Assert.True(ReadUntil(other, answer, a => a.Count > 0 && a[a.Count - 1] == ';'));
+                        Assert.StartsWith("IF00014074000", System.Text.Encoding.ASCII.GetString(answer.ToArray()));
                     }
                     Assert.Equal(MHz14, Cat.Poll(cat, x => x[0] == MHz14)[0]);
                 }
@@ -136,10 +143,8 @@ namespace Tuner.Tests
                         other.Write(new byte[] { 0, 0, 0 }, 0, 3); other.Flush();
                         Thread.Sleep(300);
                         other.Write(new byte[] { 0, 3 }, 0, 2); other.Flush();
-                        var answer = new byte[4];
-                        var reader = new Thread(() => { try { for (int n = 0; n < 4; n++) answer[n] = (byte)other.ReadByte(); } catch (System.IO.IOException) { } }) { IsBackground = true };
-                        reader.Start();
-                        Assert.True(reader.Join(5000));
+                        var answer = new System.Collections.Generic.List<byte>();
+                        Assert.True(ReadUntil(other, answer, a => a.Count == 4));
                         Assert.Equal(new byte[] { 0x01, 0x40, 0x74, 0x00 }, answer);       // 14.074 MHz in 10 Hz BCD
                     }
                 }
