@@ -111,7 +111,9 @@ namespace Tuner.Tests
             using (var radio = new Radio("Kenwood TS-480"))
             using (var rcp = new PtyPair(TunerHost.Dir, "rcpA", "rcpB"))
             {
-                var cat = Cat.Open(Cat.Init(radio.Port, "Kenwood TS-480", rcp1a: rcp.PathA));
+                string[] init = Cat.Init(radio.Port, "Kenwood TS-480", rcp1a: rcp.PathA);
+                init[8] = "10";                 // the long time-out (Timeout_XL): no tick drops half a reply of a slow first start
+                var cat = Cat.Open(init);
                 try
                 {
                     using (var other = new System.IO.FileStream(rcp.PathB, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite))
