@@ -3,7 +3,7 @@
 # On a machine without a display: xvfb-run -a ./start.sh
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
-BIN="$ROOT/002_Tuner/bin/Debug/net48"
+BIN="$ROOT/Tuner/bin/Debug/net48"
 SIM="$ROOT/stubs/TrcvSim/bin/Debug/net48/TrcvSim.exe"
 ANTSIM="$ROOT/stubs/AntSim/bin/Debug/net48/AntSim.exe"
 BOARD="$ROOT/stubs/TunerBoardSim/bin/Debug/net48/TunerBoardSim.exe"

@@ -1,6 +1,6 @@
-// The CAT library (001_SerialCAT) on its own: a script for Mono's C# shell, run from the folder that holds
+// The CAT library (Serial_CAT) on its own: a script for Mono's C# shell, run from the folder that holds
 // the transceiver's port (see README.md, "The CAT library on its own"):
-//   csharp -r:001_SerialCAT/bin/Debug/net48/Serial_CAT.dll example/CatExample.cs
+//   csharp -r:Serial_CAT/bin/Debug/net48/Serial_CAT.dll example/CatExample.cs
 // It opens a Kenwood TS-480 on COM1, prints what it reads, sets VFO A to 7.05 MHz, then LSB.
 using System.Threading;
 using Serial_CAT;
