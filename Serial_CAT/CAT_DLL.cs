@@ -100,12 +100,12 @@ namespace Serial_CAT
             // in the value data, which is read below.
             // Without that key (no serial ports) the list stays empty.
             Microsoft.Win32.RegistryKey SerialComm = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
-            string[] PortNames = SerialComm == null ? new string[0] : SerialComm.GetValueNames(); // windows xp
+            string[] DeviceNames = SerialComm == null ? new string[0] : SerialComm.GetValueNames(); // windows xp
             string Port_Name = null;
 
-            foreach (string Port in PortNames)
+            foreach (string Device in DeviceNames)
             {
-                Port_Name = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\HARDWARE\DEVICEMAP\SERIALCOMM", Port, null);
+                Port_Name = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\HARDWARE\DEVICEMAP\SERIALCOMM", Device, null);
                 try
                 {
                     // A null or non-matching value throws or yields no match, and the empty catch
@@ -187,27 +187,27 @@ namespace Serial_CAT
         public string[] GetAvailable_DataBits()
         {
             // String Array change index to COM_Port_Properties
-            string[] strBaud_Rate = { "5", "6", "7", "8"};
+            string[] strData_Bits = { "5", "6", "7", "8"};
 
-            return strBaud_Rate;
+            return strData_Bits;
         }
 
         // Query Parity
         public string[] GetAvailable_Parity()
         {
             // String Array change index to COM_Port_Properties
-            string[] strBaud_Rate = { "N", "O", "E" };
+            string[] strParity = { "N", "O", "E" };
 
-            return strBaud_Rate;
+            return strParity;
         }
 
         // Query Stop-Bits
         public string[] GetAvailable_StopBits()
         {
             // String Array change index to COM_Port_Properties
-            string[] strBaud_Rate = { "1", "2" };
+            string[] strStop_Bits = { "1", "2" };
 
-            return strBaud_Rate;
+            return strStop_Bits;
         }
 
         // Request Transceiver Data
@@ -247,8 +247,8 @@ namespace Serial_CAT
             // example, 14074000 Hz becomes "14.074", formatted with the current culture's decimal
             // separator.
             string[] strRet = new string[8];
-            strRet[0] = Convert.ToString(((double)intRet_Frequency_A / 1000000.0));
-            strRet[4] = Convert.ToString(((double)intRet_Frequency_B / 1000000.0));
+            strRet[0] = Convert.ToString(intRet_Frequency_A / 1000000.0);
+            strRet[4] = Convert.ToString(intRet_Frequency_B / 1000000.0);
 
             // Internal mode codes shared by all models. A code not listed here (0, or the PowerSDR
             // codes 0x0F..0x15) leaves strRet[1] null.
@@ -1212,13 +1212,13 @@ namespace Serial_CAT
 
             // Only the first character is used, so mode codes of 10 and above send just their
             // leading digit.
-            string strFreq_Z01 = Modulation.ToString("D1");
+            string strMod_Z01 = Modulation.ToString("D1");
 
             if (Modulation > 0)
             {
                 ByteArray[0] = System.Convert.ToByte('M');
                 ByteArray[1] = System.Convert.ToByte('D');
-                ByteArray[2] = (byte)strFreq_Z01[0];
+                ByteArray[2] = (byte)strMod_Z01[0];
                 ByteArray[3] = System.Convert.ToByte(';');
                 try { TRX1_COM_Port.Write(ByteArray, 0, 4); }
                 catch (Exception) {}
@@ -1645,7 +1645,7 @@ namespace Serial_CAT
                 ByteArray[2] = System.Convert.ToByte(IcomAdr);
                 ByteArray[3] = 0xE0;
                 ByteArray[4] = 0x06;
-                ByteArray[5] = System.Convert.ToByte(ModVal);
+                ByteArray[5] = ModVal;
                 ByteArray[6] = 0xFD;
 
                 try { TRX1_COM_Port.Write(ByteArray, 0, 7); }
@@ -1878,7 +1878,7 @@ namespace Serial_CAT
             Byte[] ByteArray = new Byte[32];
             string strFreq;
 
-            string strFreq_Z01 = Modulation.ToString("D1");
+            string strMod_Z01 = Modulation.ToString("D1");
 
             // Mode 8 and codes 10 and above are not sent. The single digit sent is the internal
             // code itself.
@@ -1886,7 +1886,7 @@ namespace Serial_CAT
             {
                 ByteArray[0] = System.Convert.ToByte('M');
                 ByteArray[1] = System.Convert.ToByte('D');
-                ByteArray[2] = (byte)strFreq_Z01[0];
+                ByteArray[2] = (byte)strMod_Z01[0];
                 ByteArray[3] = System.Convert.ToByte(';');
                 try
                 {
@@ -2127,13 +2127,13 @@ namespace Serial_CAT
             Byte[] ByteArray = new Byte[32];
             string strFreq;
 
-            string strFreq_Z01 = Modulation.ToString("D1");
+            string strMod_Z01 = Modulation.ToString("D1");
 
             if (Modulation > 0 && Modulation != 0x08 && Modulation < 0x0A)
             {
                 ByteArray[0] = System.Convert.ToByte('M');
                 ByteArray[1] = System.Convert.ToByte('D');
-                ByteArray[2] = (byte)strFreq_Z01[0];
+                ByteArray[2] = (byte)strMod_Z01[0];
                 ByteArray[3] = System.Convert.ToByte(';');
                 try
                 {
@@ -2310,7 +2310,7 @@ namespace Serial_CAT
                 {
                     if (byteMessageArray[6] == 0x3B)                               // ';'
                     {
-                        int FT_Mod = (int)byteMessageArray[5];
+                        int FT_Mod = byteMessageArray[5];
                         // Two-digit mode at positions 4..5. Besides the shared codes, the digital
                         // modes get codes 0x0F..0x15, which Get_TrcvData has no text for.
                         switch (FT_Mod) 
@@ -2363,7 +2363,7 @@ namespace Serial_CAT
                 {
                   if (byteMessageArray[6] == 0x3B)                               // ';'
                   {
-                      int FT_Mod = (int)byteMessageArray[5] & 0xFF;
+                      int FT_Mod = byteMessageArray[5] & 0xFF;
                       switch (FT_Mod)
                       {
                           case 0x31:
@@ -2549,7 +2549,7 @@ namespace Serial_CAT
                 {
                     if (byteMessageArray[6] == 0x3B)                               // ';'
                     {
-                        int FT_Mod = (int)byteMessageArray[5];
+                        int FT_Mod = byteMessageArray[5];
                         switch (FT_Mod)
                         {
                             case 0x31:
@@ -2601,7 +2601,7 @@ namespace Serial_CAT
                 {
                   if (byteMessageArray[6] == 0x3B)                               // ';'
                   {
-                      int FT_Mod = (int)byteMessageArray[5];
+                      int FT_Mod = byteMessageArray[5];
                       switch (FT_Mod)
                       {
                           case 0x31:
@@ -2717,8 +2717,6 @@ namespace Serial_CAT
             // 1=LSB; 2=USB; 3=CW; 4=FM; 5=AM; 7=CW-Reverse; 9=FM-Data; 
             Byte[] ByteArray = new Byte[32];
             string strFreq;
-
-            string strFreq_Z01 = Modulation.ToString("D1");
 
             if (Modulation > 0 && Modulation != 0x08 && Modulation < 0x0A)
             {
@@ -4014,7 +4012,7 @@ namespace Serial_CAT
                 ByteArray[0] = 0x00;
                 ByteArray[1] = 0x00;
                 ByteArray[2] = 0x00;
-                ByteArray[3] = System.Convert.ToByte(ModVal);
+                ByteArray[3] = ModVal;
                 ByteArray[4] = 0x0C;
                 try 
                 { 
@@ -4226,7 +4224,7 @@ namespace Serial_CAT
                     if (RCP1A_COM_Port_Initialized == false)
                     {
                         Message_Seq = 0x03;
-                        FT920_Request(Message_Seq);
+                        FT990_Request(Message_Seq);
                     }
                     intMessageOffset = 0;
                     Array.Clear(byteMessageArray, 0, byteMessageArray.Length);
@@ -4266,7 +4264,7 @@ namespace Serial_CAT
                 ByteArray[0] = 0x00;
                 ByteArray[1] = 0x00;
                 ByteArray[2] = 0x00;
-                ByteArray[3] = System.Convert.ToByte(ModVal);
+                ByteArray[3] = ModVal;
                 ByteArray[4] = 0x0C;
                 try
                 {
@@ -4512,7 +4510,7 @@ namespace Serial_CAT
                 ByteArray[0] = 0x00;
                 ByteArray[1] = 0x00;
                 ByteArray[2] = 0x00;
-                ByteArray[3] = System.Convert.ToByte(ModVal);
+                ByteArray[3] = ModVal;
                 ByteArray[4] = 0x0C;
                 try
                 {
