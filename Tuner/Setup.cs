@@ -204,8 +204,7 @@ namespace Tuner
 
 
             // ICom Adresse
-            string adr = string.Format("{0:X02}", pTuner.IcomAddress);
-            ICAddress.Text = adr;
+            ICAddress.Text = string.Format("{0:X02}", pTuner.IcomAddress);
 
 
             // TunerType
@@ -514,11 +513,10 @@ namespace Tuner
 
 
             // Intervall
-            int strlen = Set_Interval.TextLength;
             int tmp_interval = 0; 
             // An empty interval field leaves pTuner.Interval unchanged. Values below 100 ms are
             // raised to 100.
-            if (strlen > 0)
+            if (Set_Interval.TextLength > 0)
             {
                 try
                 {
@@ -1128,9 +1126,7 @@ namespace Tuner
             if (Grid_Koppler.Rows.Count > 0)
             {
                 // CurrentRow is null if no cell is current, which would throw here.
-                int tmp = Grid_Koppler.CurrentRow.Index;
-
-                Grid_Koppler.Rows.RemoveAt(tmp);
+                Grid_Koppler.Rows.RemoveAt(Grid_Koppler.CurrentRow.Index);
             }
         }
 

@@ -69,7 +69,7 @@ namespace Tuner
         public string    strgIcomAdr;
         public string    strgInterval;
         public string    strgPinRTS;
-        public string    strgOnly_Rec;
+        public string    strgTuner_IP_Port;
         public string strgVFO_B_Sync;
         public string Selected_Port_RCP2;
         public string    strgTimeout_XL;
@@ -214,7 +214,7 @@ namespace Tuner
 
         private Stp_Debug StpDebug_Dlg;
 
-        int ScalingFactor;
+        int ScreenDpi;
         float ScreenScalingFactor;
 
         private int Last_ErrorCode;
@@ -384,24 +384,24 @@ namespace Tuner
 
         /// <summary>
         /// Maps the primary display DPI to a layout scale: 96 gives 1, 120 gives 1.25, 144 gives
-        /// 1.5. Any other DPI falls back to 1. The field ScalingFactor is set to the raw DPI as a
+        /// 1.5. Any other DPI falls back to 1. The field ScreenDpi is set to the raw DPI as a
         /// side effect.
         /// </summary>
         private float getScalingFactor()
         {
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
-            ScalingFactor = (int)g.DpiX;
+            ScreenDpi = (int)g.DpiX;
             g.Dispose();
-            switch (ScalingFactor)
+            switch (ScreenDpi)
             {
                 case 96:
                     ScreenScalingFactor = 1;
                     break;
                 case 120:
-                    ScreenScalingFactor = (float)1.25;
+                    ScreenScalingFactor = 1.25F;
                     break;
                 case 144:
-                    ScreenScalingFactor = (float)1.5;
+                    ScreenScalingFactor = 1.5F;
                     break;
                 default:
                     ScreenScalingFactor = 1;
@@ -532,9 +532,9 @@ namespace Tuner
                 //MiniView
                 MiniViewDlg.VFO_B_Visible = true;
                 //Main
-                Lbl_VFO_A.Location = new Point((int)((10)*ScreenScalingFactor), (int)((393) * ScreenScalingFactor));
-                TBx_ActFrequency_A.Location = new Point((int)((23) * ScreenScalingFactor), (int)((411) * ScreenScalingFactor));
-                Lbl_MHz_VFO_A.Location = new Point((int)((218) * ScreenScalingFactor), (int)((414) * ScreenScalingFactor));
+                Lbl_VFO_A.Location = new Point((int)(10 * ScreenScalingFactor), (int)(393 * ScreenScalingFactor));
+                TBx_ActFrequency_A.Location = new Point((int)(23 * ScreenScalingFactor), (int)(411 * ScreenScalingFactor));
+                Lbl_MHz_VFO_A.Location = new Point((int)(218 * ScreenScalingFactor), (int)(414 * ScreenScalingFactor));
             }
             else {
                 Lbl_TRX_VFO_B.Visible = false;
@@ -543,9 +543,9 @@ namespace Tuner
                 //MiniView
                 MiniViewDlg.VFO_B_Visible = false;
                 //Main
-                Lbl_VFO_A.Location = new Point((int)((10) * ScreenScalingFactor), (int)((403) * ScreenScalingFactor));
-                TBx_ActFrequency_A.Location = new Point((int)((23) * ScreenScalingFactor), (int)((421) * ScreenScalingFactor));
-                Lbl_MHz_VFO_A.Location = new Point((int)((218) * ScreenScalingFactor), (int)((424) * ScreenScalingFactor));
+                Lbl_VFO_A.Location = new Point((int)(10 * ScreenScalingFactor), (int)(403 * ScreenScalingFactor));
+                TBx_ActFrequency_A.Location = new Point((int)(23 * ScreenScalingFactor), (int)(421 * ScreenScalingFactor));
+                Lbl_MHz_VFO_A.Location = new Point((int)(218 * ScreenScalingFactor), (int)(424 * ScreenScalingFactor));
             }
 
             return Init_OK;

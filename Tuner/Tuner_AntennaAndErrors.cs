@@ -161,10 +161,7 @@ namespace Tuner
 
         private bool AntKoppler_Init(int _Ant_Nr, int _AntKoppler_Nr)
         {
-            List<string> imageFiles = new List<string>();
-            int NrOfDots;
-
-            NrOfDots = DataFile_Path.Split('.').Count();
+            List<string> Ant_DataFiles = new List<string>();
 
             try
             {
@@ -172,9 +169,9 @@ namespace Tuner
                 ErrorMessage_Text(34, "", true); // Datei nicht gefunden                
 
                 string dirPath = Path.GetDirectoryName(DataFile_Path);
-                imageFiles = Directory.GetFiles(dirPath, "*.dat*", SearchOption.AllDirectories).Where(file => new string[] { ".A" + _Ant_Nr.ToString("D2") }.Contains(Path.GetExtension(file))).ToList();
+                Ant_DataFiles = Directory.GetFiles(dirPath, "*.dat*", SearchOption.AllDirectories).Where(file => new string[] { ".A" + _Ant_Nr.ToString("D2") }.Contains(Path.GetExtension(file))).ToList();
 
-                if (imageFiles.Count < 1) 
+                if (Ant_DataFiles.Count < 1) 
                 {
                     ErrorMessage_Text(33, "*.A" + _Ant_Nr.ToString("D2"), false); // Datei nicht gefunden
                     return false;
@@ -194,7 +191,7 @@ namespace Tuner
 
             this.BeginInvoke(new EventHandler(delegate
             {
-                InitAtFileLoad(imageFiles[0], Ant_DataFile_Path, _Ant_Nr); // verwendet die (erste je nach Ordermstruktur kann die 1. Datei unterschiedlich sein) passende Datei, die anderen sind für andere Rechner-Hardwaresysteme gedacht                       
+                InitAtFileLoad(Ant_DataFiles[0], Ant_DataFile_Path, _Ant_Nr); // verwendet die (erste je nach Ordermstruktur kann die 1. Datei unterschiedlich sein) passende Datei, die anderen sind für andere Rechner-Hardwaresysteme gedacht                       
             }));
 
             return true;
@@ -238,8 +235,7 @@ namespace Tuner
         {
             if (this.InvokeRequired)
             {
-                ErrorMessage_Cb temp = new ErrorMessage_Cb(ErrorMessage_Text);
-                this.Invoke(temp, new object[] { Error_Code, AddString, Error_Reset });
+                this.Invoke(new ErrorMessage_Cb(ErrorMessage_Text), new object[] { Error_Code, AddString, Error_Reset });
                 return;
             }
 

@@ -10,8 +10,7 @@ using System.Linq;
 
 namespace Tuner
 {
-    public partial class
-        Tuner : Form
+    public partial class Tuner : Form
     {
         #region Deklarationen
 
@@ -60,12 +59,12 @@ namespace Tuner
                 string sVal = DataLine.Split(' ').ElementAt(0);
                 // The first space-separated token picks the keyword. A token not found in Keywords
                 // gives -1 and goes to the default branch, where the line is read as a table row.
-                int ArrayCounter = Array.IndexOf(Keywords, sVal);
+                int KeywordIndex = Array.IndexOf(Keywords, sVal);
 
                 #region DatensatzBezeichnung
                 // A keyword value that cannot be read asks ParameterReadError and the line is skipped.
                 try {
-                switch (ArrayCounter)
+                switch (KeywordIndex)
                 {
                     case 0:
                         try { DataLine = DataLine.Remove(0, Keywords[0].Length).Insert(0, ""); }
@@ -194,10 +193,10 @@ namespace Tuner
                         try { DataLine = DataLine.Remove(0, Keywords[11].Length).Insert(0, ""); }
                         catch (Exception) { ParameterReadError(Keywords[11], DataFile_Path); DataLine = ""; }
                         DataLine = DataLine.Trim();
-                        strgOnly_Rec = DataLine;
+                        strgTuner_IP_Port = DataLine;
                         // An address shorter than 6 characters is ignored and the previous IP is
                         // kept.
-                        if (strgOnly_Rec.Length >= 6) { SBC65_strIP = DataLine; SBC65_strIP_Act = SBC65_strIP; }                      
+                        if (strgTuner_IP_Port.Length >= 6) { SBC65_strIP = DataLine; SBC65_strIP_Act = SBC65_strIP; }                      
                         break;
                     #endregion
 
@@ -206,10 +205,10 @@ namespace Tuner
                         try { DataLine = DataLine.Remove(0, Keywords[12].Length).Insert(0, ""); }
                         catch (Exception) { ParameterReadError(Keywords[12], DataFile_Path); DataLine = ""; }
                         DataLine = DataLine.Trim();
-                        strgOnly_Rec = DataLine;
+                        strgTuner_IP_Port = DataLine;
                         // An empty value keeps the previous port. A non-numeric value asks
                         // ParameterReadError.
-                        if (strgOnly_Rec.Length >= 1) {SBC65_IntPort = Convert.ToInt32(strgOnly_Rec); SBC65_strPort = strgOnly_Rec; }                      
+                        if (strgTuner_IP_Port.Length >= 1) {SBC65_IntPort = Convert.ToInt32(strgTuner_IP_Port); SBC65_strPort = strgTuner_IP_Port; }                      
                         break;
                     #endregion
 
@@ -217,7 +216,7 @@ namespace Tuner
                     case 13:
                         try { DataLine = DataLine.Remove(0, Keywords[13].Length).Insert(0, ""); }
                         catch (Exception) { ParameterReadError(Keywords[13], DataFile_Path); DataLine = ""; MiniView_PointX = 100; MiniView_PointY = 100; }
-                        if (ArrayCounter > -1)
+                        if (KeywordIndex > -1)
                         {
                             DataLine = DataLine.Trim();
                             // The position needs at least two numbers, e.g. "120 80". The size
@@ -477,9 +476,8 @@ namespace Tuner
             {
                 MiniView_PointX = 20; MiniView_PointY = 20;
             }
-            Point myPoint = new Point(MiniView_PointX, MiniView_PointY);
             Size mySize = new Size(MiniView_SizeX, MiniView_SizeY);
-            MiniViewDlg.Location = myPoint;
+            MiniViewDlg.Location = new Point(MiniView_PointX, MiniView_PointY);
             // A missing or zero size falls back to 664 by 122.
             if (mySize.Width <= 0 || mySize.Height <= 0)
             {
@@ -497,11 +495,11 @@ namespace Tuner
             iCount = DataFile_Path.Split('.').Count();
             try
             {
-                string ant_name = DataFile_Path.Split('.').ElementAt(iCount - 1).ToUpper();
-                if (ant_name[0] == 'A')
+                string ant_ext = DataFile_Path.Split('.').ElementAt(iCount - 1).ToUpper();
+                if (ant_ext[0] == 'A')
                 {
-                    ant_name = ant_name.Replace("A", "");
-                    Ant_Last_AntNr = Convert.ToInt16(ant_name);
+                    ant_ext = ant_ext.Replace("A", "");
+                    Ant_Last_AntNr = Convert.ToInt16(ant_ext);
 
                     sAnt_Nr = Convert.ToString(Ant_Last_AntNr);
                     Ant_Koppler_Nr = Ant_Koppler[Ant_Last_AntNr - 1];
@@ -557,12 +555,12 @@ namespace Tuner
 
             if (TunerType == 2)
             { 
-                Grid_Tuner.Rows[LineNumber].Cells[4].Value = Convert.ToString(LineToRead.Split(' ').ElementAt(4));
+                Grid_Tuner.Rows[LineNumber].Cells[4].Value = LineToRead.Split(' ').ElementAt(4);
             }
 
             if (TunerType == 3)
             { 
-                Grid_Tuner.Rows[LineNumber].Cells[4].Value = Convert.ToString(LineToRead.Split(' ').ElementAt(4));
+                Grid_Tuner.Rows[LineNumber].Cells[4].Value = LineToRead.Split(' ').ElementAt(4);
                 
                 // For type 3 the fifth value also selects the antenna button, e.g. 1500 selects
                 // antenna 1 and 2300 selects antenna 2. Values below 1000 change neither button.

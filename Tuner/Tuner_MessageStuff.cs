@@ -20,8 +20,6 @@ namespace Tuner
 		/// </summary>
 		public void SBC65_Message_C(int Val_C) {
 			
-			int BitVal;
-			
 			if (TunerType == 1) {
 				
 				{Array.Clear(SBC65MessB,0,SBC65MessB.Length);
@@ -32,8 +30,7 @@ namespace Tuner
 						SBC65MessB[i*5+1]=(byte)(i+49);
 						SBC65MessB[i*5+2]=61;
 						SBC65MessB[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << i))!=0) {SBC65MessB[i*5+3]=49;}
+						if ((Val_C & (1 << i))!=0) {SBC65MessB[i*5+3]=49;}
 						if (i*5+4 < 24) {SBC65MessB[i*5+4]=38;}
 					}}
 				
@@ -45,8 +42,7 @@ namespace Tuner
 						SBC65MessC1[i*5+1]=(byte)(i+48);
 						SBC65MessC1[i*5+2]=61;
 						SBC65MessC1[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << (i+5)))!=0) {SBC65MessC1[i*5+3]=49;}
+						if ((Val_C & (1 << (i+5)))!=0) {SBC65MessC1[i*5+3]=49;}
 						if (i*5+4 < 14) {SBC65MessC1[i*5+4]=38;}
 					}}
 				
@@ -62,8 +58,7 @@ namespace Tuner
 						SBC65MessB[i*5+1]=(byte)(i+49);
 						SBC65MessB[i*5+2]=61;
 						SBC65MessB[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << i))!=0) {SBC65MessB[i*5+3]=49;}
+						if ((Val_C & (1 << i))!=0) {SBC65MessB[i*5+3]=49;}
 						if (i*5+4 < 24) {SBC65MessB[i*5+4]=38;}
 					}}
 				
@@ -73,8 +68,7 @@ namespace Tuner
 						SBC65MessC1[i*5+1]=(byte)(i+48);
 						SBC65MessC1[i*5+2]=61;
 						SBC65MessC1[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << (i+5)))!=0) {SBC65MessC1[i*5+3]=49;}
+						if ((Val_C & (1 << (i+5)))!=0) {SBC65MessC1[i*5+3]=49;}
 						if (i*5+4 < 14) {SBC65MessC1[i*5+4]=38;}
 					}}
 				
@@ -92,8 +86,7 @@ namespace Tuner
 						SBC65MessB[i*5+1]=(byte)(i+50);
 						SBC65MessB[i*5+2]=61;
 						SBC65MessB[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << i))!=0) {SBC65MessB[i*5+3]=49;}
+						if ((Val_C & (1 << i))!=0) {SBC65MessB[i*5+3]=49;}
 						SBC65MessB[i*5+4]=38;
 					}
 					SBC65MessB[20]=98;
@@ -101,8 +94,7 @@ namespace Tuner
 					SBC65MessB[22]=61;
 					SBC65MessB[23]=48;
 					if (Val_C >= 16) {
-						BitVal=1;
-						if ((Val_C & (BitVal << 4))!=0) {SBC65MessB[23]=49;}
+						if ((Val_C & (1 << 4))!=0) {SBC65MessB[23]=49;}
 					}}
 				
 				{Array.Clear(SBC65MessC1,0,SBC65MessC1.Length);
@@ -111,8 +103,7 @@ namespace Tuner
 						SBC65MessC1[i*5+1]=(byte)(i+48);
 						SBC65MessC1[i*5+2]=61;
 						SBC65MessC1[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << (i+5)))!=0) {SBC65MessC1[i*5+3]=49;}
+						if ((Val_C & (1 << (i+5)))!=0) {SBC65MessC1[i*5+3]=49;}
 						if (i*5+4 < 14) {SBC65MessC1[i*5+4]=38;}
 					}}
 				
@@ -124,8 +115,7 @@ namespace Tuner
 					SBC65MessC2[2]=61;
 					SBC65MessC2[3]=48;
 					if (Val_C >= 256) {
-						BitVal=1;
-						if ((Val_C & (BitVal << 8))!=0) {SBC65MessC2[3]=49;}
+						if ((Val_C & (1 << 8))!=0) {SBC65MessC2[3]=49;}
 					}}
 				
 				LogData_Tuner("Tuner_AAG100.txt", "AAG100", 0, Val_C, 0, 0);
@@ -139,8 +129,7 @@ namespace Tuner
 						SBC65MessB[i*5+1]=(byte)(i+49);
 						SBC65MessB[i*5+2]=61;
 						SBC65MessB[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << i))!=0) {SBC65MessB[i*5+3]=49;}
+						if ((Val_C & (1 << i))!=0) {SBC65MessB[i*5+3]=49;}
 						if (i*5+4 < 24) {SBC65MessB[i*5+4]=38;}
 					}}
 				
@@ -150,8 +139,7 @@ namespace Tuner
 						SBC65MessC1[i*5+1]=(byte)(i+48);
 						SBC65MessC1[i*5+2]=61;
 						SBC65MessC1[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << (i+5)))!=0) {SBC65MessC1[i*5+3]=49;}
+						if ((Val_C & (1 << (i+5)))!=0) {SBC65MessC1[i*5+3]=49;}
 						if (i*5+4 < 14) {SBC65MessC1[i*5+4]=38;}
 					}}
 				
@@ -168,8 +156,7 @@ namespace Tuner
 						SBC65MessB[i*5+1]=(byte)(i+50);
 						SBC65MessB[i*5+2]=61;
 						SBC65MessB[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << i))!=0) {SBC65MessB[i*5+3]=49;}
+						if ((Val_C & (1 << i))!=0) {SBC65MessB[i*5+3]=49;}
 						if (i*5+4 < 19) {SBC65MessB[i*5+4]=38;}
 					}}
 				
@@ -179,8 +166,7 @@ namespace Tuner
 						SBC65MessC1[i*5+1]=(byte)(i+48);
 						SBC65MessC1[i*5+2]=61;
 						SBC65MessC1[i*5+3]=48;
-						BitVal=1;
-						if ((Val_C & (BitVal << (i+4)))!=0) {SBC65MessC1[i*5+3]=49;}
+						if ((Val_C & (1 << (i+4)))!=0) {SBC65MessC1[i*5+3]=49;}
 						if (i*5+4 < 14) {SBC65MessC1[i*5+4]=38;}
 					}}
 				
@@ -189,8 +175,7 @@ namespace Tuner
 					SBC65MessC2[1]=53;
 					SBC65MessC2[2]=61;
 					SBC65MessC2[3]=48;
-					BitVal=1;
-					if ((Val_C & (BitVal << 7))!=0) {SBC65MessC2[3]=49;}}
+					if ((Val_C & (1 << 7))!=0) {SBC65MessC2[3]=49;}}
 				
 				LogData_Tuner("Tuner_AT-515.txt", "AT-515", 0, Val_C, 0, 0);
 			}
@@ -270,8 +255,7 @@ namespace Tuner
 						SBC65MessF[i*5+1]=(byte)(i+48);
 						SBC65MessF[i*5+2]=61;
 						SBC65MessF[i*5+3]=48;
-						int BitVal=1;
-						if ((Value_AUX & (BitVal << i))!=0) {SBC65MessF[i*5+3]=49;}
+						if ((Value_AUX & (1 << i))!=0) {SBC65MessF[i*5+3]=49;}
 						if (i*5+4 < 39) {SBC65MessF[i*5+4]=38;}
 					}}
 				
@@ -529,7 +513,6 @@ namespace Tuner
 				System.IO.Directory.CreateDirectory(LogPath);
 
 				DateTime Sys_Time = DateTime.Now;
-				String Time_String = Sys_Time.ToString ("yyyy-MM-dd_HH:mm:ss");
 				
 				TextWriter tw = new StreamWriter(LogPath + "\\" + File_Name);
 				

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.IO;   //Datei-IO
 using System.Net;
 using System.Net.Sockets;  //Internet-IO
-using HPen = System.Drawing.Pen;
-using HBrush = System.Drawing.Brush;
 using System.Net.NetworkInformation;
 using System.IO.Ports;
 using System.Linq;
@@ -88,7 +86,6 @@ namespace Tuner
                         // value.
                         byte[] byteMess_byte = new byte[4];
                         byteMess_byte = IntToBCD(Convert.ToInt16(Tune_Slider_AUX.Value));
-                        int intStringLen = Encoding.UTF8.GetString(byteMess_byte, 0, byteMess_byte.Length).Length;
 
                         if (RBtn_Antenne_1.Checked)
                         {
@@ -199,7 +196,6 @@ namespace Tuner
             // The new row is appended at the end, scrolled into view and made current, so the next
             // accept writes into it.
             Grid_Tuner.Rows.Add();
-            int intCount = Grid_Tuner.Rows.Count;
             Grid_Tuner.FirstDisplayedScrollingRowIndex = Grid_Tuner.RowCount - 1;
             Grid_Tuner.CurrentCell = Grid_Tuner[0, Grid_Tuner.RowCount - 1];
         }
@@ -210,10 +206,9 @@ namespace Tuner
             if (Grid_Tuner.Rows.Count > 0)
             {
                 //Zeile einfügen zwischen aktueller zeile und folgezeile
-                int intSelectRow = Grid_Tuner.CurrentRow.Index;
                 // The new empty row goes directly below the current row, not at the end of the
                 // table.
-                Grid_Tuner.Rows.Insert(intSelectRow + 1);
+                Grid_Tuner.Rows.Insert(Grid_Tuner.CurrentRow.Index + 1);
             }
         }
 
@@ -222,10 +217,9 @@ namespace Tuner
             if (Grid_Tuner.Rows.Count > 0)
             {
                 //aktuelle Zeile löschen
-                int intSelectRow = Grid_Tuner.CurrentRow.Index;
                 // Removes the current row. The check above only guards against an empty grid; it
                 // does not check for a current row.
-                Grid_Tuner.Rows.RemoveAt(intSelectRow);
+                Grid_Tuner.Rows.RemoveAt(Grid_Tuner.CurrentRow.Index);
             }
         }
 
@@ -574,8 +568,7 @@ namespace Tuner
                     // The stored model 3 value is converted again to recover the antenna marker
                     // from its first byte. The label and the slider get only the digits after that byte.
                     byteMess_byte = IntToBCD(Convert.ToInt16(Grid_Tuner.Rows[SelectedRow].Cells[4].Value));
-                    string answer;
-                    answer = Encoding.UTF8.GetString(byteMess_byte, 1, byteMess_byte.Length - 1);
+                    string answer = Encoding.UTF8.GetString(byteMess_byte, 1, byteMess_byte.Length - 1);
                     TBx_AUX.Text = Grid_Tuner.Rows[SelectedRow].Cells[4].Value.ToString();
                     Val_AUX.Text = answer;
                     intVal = Convert.ToInt32(answer);
@@ -682,20 +675,20 @@ namespace Tuner
             string strIP_Last = SBC65_strIP_Act;
             SBC65_strIP_Act = SBC65_strIP;
 
-            string[] intOctet = new string[4];
+            string[] strOctet = new string[4];
             if (Ant_Koppler_Nr >= 1)
             {
-                intOctet[0] = SBC65_strIP.Split('.').ElementAt(0);
-                intOctet[1] = SBC65_strIP.Split('.').ElementAt(1);
-                intOctet[2] = SBC65_strIP.Split('.').ElementAt(2);
-                intOctet[3] = SBC65_strIP.Split('.').ElementAt(3);
+                strOctet[0] = SBC65_strIP.Split('.').ElementAt(0);
+                strOctet[1] = SBC65_strIP.Split('.').ElementAt(1);
+                strOctet[2] = SBC65_strIP.Split('.').ElementAt(2);
+                strOctet[3] = SBC65_strIP.Split('.').ElementAt(3);
                 // The tuner address is derived from the configured base address: the last octet is
                 // shifted by the coupler number minus one. For example, a last octet of 20 with
                 // coupler 3 addresses octet 22. The base address must have four dotted parts, or
                 // ElementAt throws before the try block is reached.
-                int TunerID = Convert.ToInt16(intOctet[3]);
+                int TunerID = Convert.ToInt16(strOctet[3]);
                 TunerID = TunerID + Ant_Koppler_Nr - 1;
-                SBC65_strIP_Act = intOctet[0] + "." + intOctet[1] + "." + intOctet[2] + "." + Convert.ToString(TunerID);
+                SBC65_strIP_Act = strOctet[0] + "." + strOctet[1] + "." + strOctet[2] + "." + Convert.ToString(TunerID);
             }
             // Changing the tuner address (the coupler's, derived above) clears the pending homing
             // request, so a reference run is never started against a different device.
@@ -845,11 +838,9 @@ namespace Tuner
 
         public void SBC65_Message_L(int Val_L)
         {
-            int intTemp;
-
             if (TunerType == 1)
             {
-                ///      12    23     6    12     12     12     12    12
+                //      12    23     6    12     12     12     12    12
                 // "´a0=1&a1=0&a2=1&a3=1&a4=1&a5=1&a6=0&a7=1&aA=0&aB=0&aC=1&aD=0`";
                 //  "´bA=1`";
                 Array.Clear(SBC65MessA, 0, SBC65MessA.Length); //Lösche das Array
@@ -862,8 +853,7 @@ namespace Tuner
                     SBC65MessA[n * 5 + 1] = Convert.ToByte(n + 48); //'0'
                     SBC65MessA[n * 5 + 2] = 61; //'='
                     SBC65MessA[n * 5 + 3] = 48; //'0'
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << n)) != 0)
+                    if ((Val_L & (1 << n)) != 0)
                     {
                         SBC65MessA[n * 5 + 3] = 49;
                     }
@@ -884,8 +874,7 @@ namespace Tuner
                 // or more; below 64 it stays '0' from the default above.
                 if (Val_L >= 64)
                 {
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << 6)) != 0)
+                    if ((Val_L & (1 << 6)) != 0)
                     {
                         SBC65MessB[3] = 49;
                     }
@@ -906,8 +895,7 @@ namespace Tuner
                     SBC65MessA[n * 5 + 1] = Convert.ToByte(n + 48); //'0'
                     SBC65MessA[n * 5 + 2] = 61; //'='
                     SBC65MessA[n * 5 + 3] = 48; //'0'
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << n)) != 0)
+                    if ((Val_L & (1 << n)) != 0)
                     {
                         SBC65MessA[n * 5 + 3] = 49;
                     }
@@ -923,8 +911,7 @@ namespace Tuner
                 SBC65MessB[3] = 48;
                 if (Val_L >= 64)
                 {
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << 6)) != 0)
+                    if ((Val_L & (1 << 6)) != 0)
                     {
                         SBC65MessB[3] = 49;
                     }
@@ -948,8 +935,7 @@ namespace Tuner
                     SBC65MessA[n * 5 + 1] = Convert.ToByte(n + 48); //'0'
                     SBC65MessA[n * 5 + 2] = 61; //'='
                     SBC65MessA[n * 5 + 3] = 48; //'0'
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << n)) != 0)
+                    if ((Val_L & (1 << n)) != 0)
                     {
                         SBC65MessA[n * 5 + 3] = 49;
                     }
@@ -965,8 +951,7 @@ namespace Tuner
                 SBC65MessB[3] = 48;
                 if (Val_L >= 64)
                 {
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << 6)) != 0)
+                    if ((Val_L & (1 << 6)) != 0)
                     {
                         SBC65MessB[3] = 49;
                     }
@@ -981,8 +966,7 @@ namespace Tuner
                     SBC65MessF[n * 5 + 1] = Convert.ToByte(n + 52); //'4'
                     SBC65MessF[n * 5 + 2] = 61; //'='
                     SBC65MessF[n * 5 + 3] = 48; //'0'
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << (n + 7))) != 0)
+                    if ((Val_L & (1 << (n + 7))) != 0)
                     {
                         SBC65MessF[n * 5 + 3] = 49;
                     }
@@ -998,10 +982,9 @@ namespace Tuner
                 SBC65MessG1[1] = 48; //'0'
                 SBC65MessG1[2] = 61; //'='
                 SBC65MessG1[3] = 48; //'0'
-                intTemp = 1;
                 // Bit 11 is the last coil bit for this model and travels alone in the G1 block as
                 // "g0=x". Values at or above 4096 lose their higher bits.
-                if ((Val_L & (intTemp << 11)) != 0)
+                if ((Val_L & (1 << 11)) != 0)
                 {
                     SBC65MessG1[3] = 49;
                 }
@@ -1016,8 +999,7 @@ namespace Tuner
                     SBC65MessA[n * 5 + 1] = Convert.ToByte(n + 48); //'0'
                     SBC65MessA[n * 5 + 2] = 61; //'='
                     SBC65MessA[n * 5 + 3] = 48; //'0'
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << n)) != 0)
+                    if ((Val_L & (1 << n)) != 0)
                     {
                         SBC65MessA[n * 5 + 3] = 49;
                     }
@@ -1033,8 +1015,7 @@ namespace Tuner
                 SBC65MessB[3] = 48;
                 if (Val_L >= 64)
                 {
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << 6)) != 0)
+                    if ((Val_L & (1 << 6)) != 0)
                     {
                         SBC65MessB[3] = 49;
                     }
@@ -1053,8 +1034,7 @@ namespace Tuner
                     SBC65MessA[n * 5 + 1] = Convert.ToByte(n + 48); //'0'
                     SBC65MessA[n * 5 + 2] = 61; //'='
                     SBC65MessA[n * 5 + 3] = 48; //'0'
-                    intTemp = 1;
-                    if ((Val_L & (intTemp << n)) != 0)
+                    if ((Val_L & (1 << n)) != 0)
                     {
                         SBC65MessA[n * 5 + 3] = 49;
                     }

@@ -93,7 +93,7 @@ namespace Tuner
                 MessInt = Convert.ToInt32(Val_C.Text);
                 ErrorMessage_Text(20, "", true);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Val_C.Text = "0";
                 MessInt = 0;
@@ -185,7 +185,7 @@ namespace Tuner
                 MessInt = Convert.ToInt32(Val_AUX.Text);
                 ErrorMessage_Text(21, "", true);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Val_AUX.Text = "0";
                 MessInt = 0;
@@ -850,11 +850,9 @@ namespace Tuner
         #region Start and Stop
         private void Start_Homing()
         {
-            Int16 Max_Pos;
-            int HomingTimer=10;
+            int Homing_StpClock=10;
             // Throws if AT515_strMaxImpulse is not a number within Int16 range.
-            Int16 ImpulsTimer = Convert.ToInt16(AT515_strMaxImpulse);
-            Max_Pos = Convert.ToInt16(AT515_strMaxImpulse);
+            Int16 Max_Impulse = Convert.ToInt16(AT515_strMaxImpulse);
 
             // Homing is refused while a manual jog is running.
             if ((Stp_Man_F == true) | (Stp_Man_R == true))
@@ -879,17 +877,17 @@ namespace Tuner
 
                     if (AT515_StpClock < 10)
                     {
-                        HomingTimer = 5;
+                        Homing_StpClock = 5;
                     }
                     else
                     {
-                        HomingTimer = AT515_StpClock;
+                        Homing_StpClock = AT515_StpClock;
                     }
 
                     // Allowed homing time is the clock period times the maximum pulses times 4.
                     // With a clock of 20 and a maximum of 500, that is 40000 ms. Clocks under 10
                     // use 5 instead.
-                    Timer_Max_Homing.Interval = HomingTimer * ImpulsTimer * 4;
+                    Timer_Max_Homing.Interval = Homing_StpClock * Max_Impulse * 4;
                     Timer_Max_Homing.Enabled = true;
                     if (Stp_ManMode == false)
                     {
@@ -1209,7 +1207,7 @@ namespace Tuner
                             ErrorMessage_Text(24, "", true);
                             Timer_ANT_ComPort.Enabled = false;
                         }
-                        catch (Exception tryex2)
+                        catch (Exception)
                         {
                             ErrorMessage_Text(24, "", false);
                         }
