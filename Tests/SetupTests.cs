@@ -22,7 +22,7 @@ namespace Tuner.Tests
             {
                 Modal.Run(() => host.Call("Btn_Setup_Click", null, null), f => { Press(f, "RBtn_AT515"); f.Close(); });   // AT-515, then Abbruch
                 var steps = new List<string>();
-                bool stillOpen = false, closed = false;
+                bool closed = false;
                 var boxes = Modal.Run(() => host.Call("Btn_Setup_Click", null, null), f =>
                 {
                     var setup = (Setup)f;
